@@ -1,0 +1,280 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.Core;
+using Microsoft.Dss.Core.Attributes;
+using Microsoft.Dss.ServiceModel.Dssp;
+using Microsoft.Dss.ServiceModel.DsspServiceBase;
+using Microsoft.Dss.Services.SubscriptionManager;
+using Microsoft.Dss.Core.DsspHttp;
+using W3C.Soap;
+using submgr = Microsoft.Dss.Services.SubscriptionManager;
+
+using JalvavanServoBoards = Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
+using Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
+using JalvavanServoBoardsTypes = Jalvavans.Robotics.Services.Proxy;
+
+namespace Jalvavans.Robotics.Services.JalvavanServo
+{
+    [Contract(Contract.Identifier)]
+    public class JalvavanServo : DsspServiceBase
+    {
+        /// <summary>
+        /// Used to indicate if we've been initialized
+        /// we can only initialize once, after that we must restart the service
+        /// </summary>
+        bool Initialized;
+
+        /// <summary>
+        /// Serial Number specified
+        /// </summary>
+        long? SerialNumber = null;
+
+        /// <summary>
+        /// Initial state partner, which is also our persisted state
+        /// </summary>
+        [InitialStatePartner(Optional = true)]
+        private ServoState _state;
+
+        /// <summary>
+        /// Jalvavan Servo main service port
+        /// </summary>
+        [ServicePort("/JalvavanServo", AllowMultipleInstances = true)]
+        private ServoOperations _mainPort = new ServoOperations();
+
+        /// <summary>
+        /// Partner with JalvavanServoBoards service
+        /// </summary>
+        [Partner("JalvavanServoControl", Contract = JalvavanServoBoards.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        JalvavanServoBoardsOperations _jalvavanServoPort = new JalvavanServoBoardsOperations();
+
+        /// <summary>
+        /// Subscription management port
+        /// Handles submgr messages
+        /// </summary>
+        [Partner("SubMgr", Contract = submgr.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.CreateAlways, Optional = false)]
+        SubscriptionManagerPort _subMgrPort = new SubscriptionManagerPort();
+
+        /// <summary>
+        /// Service constructor
+        /// </summary>
+        public JalvavanServo(DsspServiceCreationPort creationPort) : 
+                base(creationPort)
+        {
+        }
+
+        /// <summary>
+        /// Service start
+        /// </summary>
+        protected override void Start()
+        {
+            // A restored state already holds an identifier, so the subscription can start at once;
+            // a fresh service waits for Replace to supply one.
+            if (_state == null)
+            {
+                // first execution ever so create default state
+                // because of optional InitialStatePartner, this will not be null if the service has been restored
+                _state = new ServoState();
+                // Identifier 0 gives no serial number and channel 0, so no subscription is made
+                // until Replace arrives.
+                _state.Name = "Unconfigured Servo";
+                _state.Identifier = 0;
+
+                // saves the state associated with the service
+                SaveState(_state);
+            }
+            else
+            {
+                // Derived before subscribing because the subscribe request carries the serial
+                // number.
+                SerialNumber = ParseSerialNumber(_state.Identifier);
+
+                SubscribeToJalvavanServo();
+            }
+
+            // listen on the main port for requests and call the appropriate handler
+            ActivateDsspOperationHandlers();
+
+            // publish the service to the local Node Directory
+            DirectoryInsert();
+
+            LogInfo(LogGroups.Activation, "Service uri: " + FindServiceAliasFromScheme(Uri.UriSchemeHttp));
+        }
+
+        /// <summary>
+        /// Subscribes to assigned Jalvavan Servo
+        /// </summary>
+        public void SubscribeToJalvavanServo()
+        {
+            // A private notification port keeps board notifications apart from the main service
+            // port.
+            JalvavanServoBoardsOperations _notificationPort = new JalvavanServoBoardsOperations();
+
+            SelectiveSubscribeRequestType selectiveSubscribe = new SelectiveSubscribeRequestType();
+            selectiveSubscribe.Attach = true;
+            selectiveSubscribe.Detach = true;
+            // A null serial number is passed as is, letting the board choose; AttachHandler then
+            // records the serial number of the first attached device.
+            selectiveSubscribe.SerialNumber = SerialNumber;
+            selectiveSubscribe.Servos = new List<int>();
+            // The last two decimal digits select the channel, e.g. identifier 12345 gives channel
+            // 45.
+            selectiveSubscribe.Servos.Add(_state.Identifier % 100);
+
+            LogInfo("Subscribing in JalvavanServo");
+
+            // subscribe to Jalvavan Servo
+            Activate(
+                Arbiter.Choice(
+                    _jalvavanServoPort.SelectiveSubscribe(selectiveSubscribe, _notificationPort),
+                    delegate(SubscribeResponseType Rsp)
+                    {
+                        // Set only once the board accepts the subscription, so a failed subscribe
+                        // still lets a later Replace retry.
+                        Initialized = true;
+
+                        // Persistent receivers keep handling every attach, detach and position
+                        // notification for the life of the service.
+                        Activate(
+                            Arbiter.Receive(true, _notificationPort, AttachHandler),
+                            Arbiter.Receive(true, _notificationPort, DetachHandler),
+                            Arbiter.Receive(true, _notificationPort, ServoChangeHandler)
+                        );
+                    },
+                    delegate(Fault F)
+                    {
+                        LogError("Subscription failed");
+                    }
+                )
+            );
+            
+        }
+
+        #region Service Handlers
+
+        /// <summary>
+        /// Get Handler
+        /// </summary>
+        /// <param name="get"></param>
+        /// <returns></returns>
+        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        public virtual IEnumerator<ITask> GetHandler(Get get)
+        {
+            get.ResponsePort.Post(_state);
+            yield break;
+        }
+
+        /// <summary>
+        /// Replace handler
+        /// </summary>
+        /// <param name="replace"></param>
+        /// <returns></returns>
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        public virtual IEnumerator<ITask> ReplaceHandler(Replace replace)
+        {
+            // After a successful subscription a Replace gets no response posted, so the caller is
+            // left waiting.
+            if (Initialized) 
+            {
+                LogError("Already subscribed");
+            } 
+            else
+            {
+                // State is saved and acknowledged before subscribing, so the reply does not wait
+                // on the board.
+                _state = replace.Body;
+                SaveState(_state);
+                replace.ResponsePort.Post(DefaultReplaceResponseType.Instance);
+
+                SerialNumber = ParseSerialNumber(_state.Identifier);
+
+                SubscribeToJalvavanServo();
+            }
+
+            yield break;
+        }
+
+        public void AttachHandler(Attach attachMessage)
+        {
+            LogInfo("Got Attach in JalvavanServo");
+            // An explicit serial number from the identifier takes precedence over the one reported
+            // on attach.
+            if (!SerialNumber.HasValue)
+                SerialNumber = attachMessage.Body.Device.SerialNumber;
+        }
+
+        public void DetachHandler(Detach detachMessage)
+        {
+            LogInfo("Got Detach in JalvavanServo");
+        }
+
+        public void ServoChangeHandler(ServoChange servoChangeMessage)
+        {
+            // Position is updated outside the exclusive handlers, from the notification receiver.
+            _state.Position = (double)servoChangeMessage.Body.CurrentPosition;
+            LogInfo("Servo " + servoChangeMessage.Body.Index.ToString() + " Speed Changed to " + servoChangeMessage.Body.CurrentPosition);
+        }
+
+        /// <summary>
+        /// Set Servo Power Handler
+        /// </summary>
+        /// <param name="setservopower"></param>
+        /// <returns></returns>
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
+        public IEnumerator<ITask> SetServoPowerHandler(SetServoPower setservopower)
+        {
+            JalvavanServoBoards.SetServoRequestType request = new JalvavanServoBoards.SetServoRequestType();
+            request.Position = setservopower.Body.TargetPower;
+            // Same channel rule as the subscription: identifier modulo 100.
+            request.Index = _state.Identifier % 100;
+            request.SerialNumber = SerialNumber;
+
+            // Sent without waiting for the board's reply, so the update is acknowledged even if
+            // the board later faults.
+            _jalvavanServoPort.SetServo(request);
+
+            setservopower.ResponsePort.Post(DefaultUpdateResponseType.Instance);
+            yield break;
+        }
+        #endregion
+
+        #region Calculations
+
+        public long? ParseSerialNumber(int id)
+        {
+            // Integer division drops the channel digits, e.g. 12345 / 100 = 123; identifiers 0 to
+            // 99 give 0, which maps to null.
+            long? tmp = id / 100;
+            long? srn;
+            if (tmp == 0)
+            {
+                srn = null;
+            }
+            else
+            {
+                srn = tmp;
+            }
+            return srn;
+        }
+        #endregion
+    }
+    
+    #region Partner Contracts
+    /// <summary>
+    /// JalvavanServo Contract Class
+    /// </summary>
+    public sealed class Contract
+    {
+        /// <summary>
+        /// The DSS Contract Identifier for the JalvavanServo Service
+        /// </summary>
+        public const string Identifier = "http://schemas.jalvavans.com/2006/08/jalvavanservo.html";
+
+        private Contract()
+        {
+        }
+    }
+    #endregion
+
+}
