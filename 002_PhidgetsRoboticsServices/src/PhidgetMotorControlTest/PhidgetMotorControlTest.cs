@@ -133,9 +133,9 @@ namespace Phidgets.Robotics.Services.PhidgetMotorControlTest
 
         public void MotorChangeHandler(phidgetmotorcontrol.MotorChange motorChangeMessage)
         {
-            // Index is not checked, so a change from either subscribed motor overwrites
-            // CurrentPower0.
-            _state.CurrentPower0 = (double)motorChangeMessage.Body.CurrentVelocity;
+            // Changes on motor 1 are received but dropped.
+            if (motorChangeMessage.Body.Index == 0)
+                _state.CurrentPower0 = (double)motorChangeMessage.Body.CurrentVelocity;
         }
 
         public void InputChangeHandler (phidgetmotorcontrol.InputChange inputChangeMessage)

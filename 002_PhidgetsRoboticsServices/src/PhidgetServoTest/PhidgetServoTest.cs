@@ -5,10 +5,7 @@ using Microsoft.Dss.ServiceModel.DsspServiceBase;
 using Microsoft.Dss.Services.SubscriptionManager;
 using W3C.Soap;
 using submgr = Microsoft.Dss.Services.SubscriptionManager;
-using motor = Robotics.Motor.Proxy;
 
-using Phidgets.Robotics.Base;
-using Phidgets.Robotics.PhidgetHandlers;
 using Phidgets;
 using Phidgets.Events;
 using Microsoft.Dss.Core.DsspHttp;

@@ -7,8 +7,6 @@ using W3C.Soap;
 using submgr = Microsoft.Dss.Services.SubscriptionManager;
 using textlcd = Phidgets.Robotics.Services.PhidgetTextLCDBoards.Proxy;
 
-using Phidgets.Robotics.Base;
-using Phidgets.Robotics.PhidgetHandlers;
 using Phidgets;
 using Phidgets.Events;
 using Microsoft.Dss.Core.DsspHttp;

@@ -15,10 +15,10 @@ using Microsoft.Dss.ServiceModel.Dssp;
 using ServiceInfoType = Microsoft.Dss.ServiceModel.Dssp.ServiceInfoType;
 using Microsoft.Dss.Services.Constructor;
 
-namespace Jalvavans.Robotics.Services.Proxy
+namespace Phidgets.Robotics.Services.Proxy
 {
     /// <summary>
-    /// Jalvavan Contract
+    /// Phidget Contract
     /// </summary>
     [xml.XmlType(IncludeInSchema = false)]
     public sealed class Contract
@@ -26,7 +26,7 @@ namespace Jalvavans.Robotics.Services.Proxy
         /// <summary>
         /// XML Namespace for this Contract
         /// </summary>
-        public const String Identifier = "http://schemas.jalvavans.com/2006/08/JalvavanCommon.html";
+        public const String Identifier = "http://schemas.phidgets.com/2006/08/PhidgetCommon.html";
 
         /// <summary>
         /// Service model
@@ -42,7 +42,7 @@ namespace Jalvavans.Robotics.Services.Proxy
         #region CreateService methods
 
         /// <summary>
-        /// Create Jalvavan service
+        /// Create Phidget service
         /// </summary>
         public static DsspResponsePort<CreateResponse> CreateService(ConstructorPort contructorServicePort,
             params PartnerType[] partners) 
@@ -57,7 +57,7 @@ namespace Jalvavans.Robotics.Services.Proxy
         }
 
         /// <summary>
-        /// Create Jalvavan Service with no partners
+        /// Create Phidget Service with no partners
         /// </summary>
         public static DsspResponsePort<CreateResponse> CreateService(ConstructorPort contructorServicePort) 
         {
@@ -73,7 +73,7 @@ namespace Jalvavans.Robotics.Services.Proxy
     /// Digital Input Data Type Definition
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContract()]
-    [xml.XmlRoot("DigitalInputInfo", Namespace = "http://schemas.jalvavans.com/2006/08/JalvavanCommon.html")]
+    [xml.XmlRoot("DigitalInputInfo", Namespace = "http://schemas.phidgets.com/2006/08/PhidgetCommon.html")]
     public class DigitalInputInfo : System.ICloneable, IDssSerializable
     {
         private Nullable<bool>  _state;
@@ -132,7 +132,7 @@ namespace Jalvavans.Robotics.Services.Proxy
     /// <summary>
     /// Digital Output Data Type Definition
     /// </summary>
-    [xml.XmlRoot("DigitalOutputInfo", Namespace = "http://schemas.jalvavans.com/2006/08/JalvavanCommon.html")]
+    [xml.XmlRoot("DigitalOutputInfo", Namespace = "http://schemas.phidgets.com/2006/08/PhidgetCommon.html")]
     [Microsoft.Dss.Core.Attributes.DataContract()]
     public class DigitalOutputInfo : System.ICloneable, IDssSerializable
     {

@@ -11,14 +11,14 @@ using Microsoft.Dss.Core.DsspHttp;
 using W3C.Soap;
 using submgr = Microsoft.Dss.Services.SubscriptionManager;
 
-using JalvavanServoBoards = Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
-using Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
-using JalvavanServoBoardsTypes = Jalvavans.Robotics.Services.Proxy;
+using servoboards = Phidgets.Robotics.Services.PhidgetServoBoards.Proxy;
+using Phidgets.Robotics.Services.PhidgetServoBoards.Proxy;
+using PhidgetServoBoardsTypes = Phidgets.Robotics.Services.Proxy;
 
-namespace Jalvavans.Robotics.Services.JalvavanServo
+namespace Phidgets.Robotics.Services.PhidgetServo
 {
     [Contract(Contract.Identifier)]
-    public class JalvavanServo : DsspServiceBase
+    public class PhidgetServo : DsspServiceBase
     {
         /// <summary>
         /// Used to indicate if we've been initialized
@@ -38,16 +38,16 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
         private ServoState _state;
 
         /// <summary>
-        /// Jalvavan Servo main service port
+        /// Phidget Servo main service port
         /// </summary>
-        [ServicePort("/JalvavanServo", AllowMultipleInstances = true)]
+        [ServicePort("/PhidgetServo", AllowMultipleInstances = true)]
         private ServoOperations _mainPort = new ServoOperations();
 
         /// <summary>
-        /// Partner with JalvavanServoBoards service
+        /// Partner with PhidgetServoBoards service
         /// </summary>
-        [Partner("JalvavanServoControl", Contract = JalvavanServoBoards.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
-        JalvavanServoBoardsOperations _jalvavanServoPort = new JalvavanServoBoardsOperations();
+        [Partner("PhidgetServoControl", Contract = servoboards.Contract.Identifier, CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate, Optional = false)]
+        PhidgetServoBoardsOperations _phidgetServoPort = new PhidgetServoBoardsOperations();
 
         /// <summary>
         /// Subscription management port
@@ -59,7 +59,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
         /// <summary>
         /// Service constructor
         /// </summary>
-        public JalvavanServo(DsspServiceCreationPort creationPort) : 
+        public PhidgetServo(DsspServiceCreationPort creationPort) : 
                 base(creationPort)
         {
         }
@@ -90,7 +90,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
                 // number.
                 SerialNumber = ParseSerialNumber(_state.Identifier);
 
-                SubscribeToJalvavanServo();
+                SubscribeToPhidgetServo();
             }
 
             // listen on the main port for requests and call the appropriate handler
@@ -103,13 +103,13 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
         }
 
         /// <summary>
-        /// Subscribes to assigned Jalvavan Servo
+        /// Subscribes to assigned Phidget Servo
         /// </summary>
-        public void SubscribeToJalvavanServo()
+        public void SubscribeToPhidgetServo()
         {
             // A private notification port keeps board notifications apart from the main service
             // port.
-            JalvavanServoBoardsOperations _notificationPort = new JalvavanServoBoardsOperations();
+            PhidgetServoBoardsOperations _notificationPort = new PhidgetServoBoardsOperations();
 
             SelectiveSubscribeRequestType selectiveSubscribe = new SelectiveSubscribeRequestType();
             selectiveSubscribe.Attach = true;
@@ -122,12 +122,12 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
             // 45.
             selectiveSubscribe.Servos.Add(_state.Identifier % 100);
 
-            LogInfo("Subscribing in JalvavanServo");
+            LogInfo("Subscribing in PhidgetServo");
 
-            // subscribe to Jalvavan Servo
+            // subscribe to Phidget Servo
             Activate(
                 Arbiter.Choice(
-                    _jalvavanServoPort.SelectiveSubscribe(selectiveSubscribe, _notificationPort),
+                    _phidgetServoPort.SelectiveSubscribe(selectiveSubscribe, _notificationPort),
                     delegate(SubscribeResponseType Rsp)
                     {
                         // Set only once the board accepts the subscription, so a failed subscribe
@@ -137,9 +137,9 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
                         // Persistent receivers keep handling every attach, detach and position
                         // notification for the life of the service.
                         Activate(
-                            Arbiter.Receive(true, _notificationPort, AttachHandler),
-                            Arbiter.Receive(true, _notificationPort, DetachHandler),
-                            Arbiter.Receive(true, _notificationPort, ServoChangeHandler)
+                            Arbiter.Receive<Attach>(true, _notificationPort, AttachHandler),
+                            Arbiter.Receive<Detach>(true, _notificationPort, DetachHandler),
+                            Arbiter.Receive<ServoChange>(true, _notificationPort, ServoChangeHandler)
                         );
                     },
                     delegate(Fault F)
@@ -173,11 +173,10 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> ReplaceHandler(Replace replace)
         {
-            // After a successful subscription a Replace gets no response posted, so the caller is
-            // left waiting.
             if (Initialized) 
             {
                 LogError("Already subscribed");
+                replace.ResponsePort.Post(new Fault());
             } 
             else
             {
@@ -189,7 +188,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
 
                 SerialNumber = ParseSerialNumber(_state.Identifier);
 
-                SubscribeToJalvavanServo();
+                SubscribeToPhidgetServo();
             }
 
             yield break;
@@ -197,7 +196,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
 
         public void AttachHandler(Attach attachMessage)
         {
-            LogInfo("Got Attach in JalvavanServo");
+            LogInfo("Got Attach in PhidgetServo");
             // An explicit serial number from the identifier takes precedence over the one reported
             // on attach.
             if (!SerialNumber.HasValue)
@@ -206,7 +205,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
 
         public void DetachHandler(Detach detachMessage)
         {
-            LogInfo("Got Detach in JalvavanServo");
+            LogInfo("Got Detach in PhidgetServo");
         }
 
         public void ServoChangeHandler(ServoChange servoChangeMessage)
@@ -224,7 +223,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public IEnumerator<ITask> SetServoPowerHandler(SetServoPower setservopower)
         {
-            JalvavanServoBoards.SetServoRequestType request = new JalvavanServoBoards.SetServoRequestType();
+            servoboards.SetServoRequestType request = new servoboards.SetServoRequestType();
             request.Position = setservopower.Body.TargetPower;
             // Same channel rule as the subscription: identifier modulo 100.
             request.Index = _state.Identifier % 100;
@@ -232,7 +231,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
 
             // Sent without waiting for the board's reply, so the update is acknowledged even if
             // the board later faults.
-            _jalvavanServoPort.SetServo(request);
+            _phidgetServoPort.SetServo(request);
 
             setservopower.ResponsePort.Post(DefaultUpdateResponseType.Instance);
             yield break;
@@ -262,14 +261,14 @@ namespace Jalvavans.Robotics.Services.JalvavanServo
     
     #region Partner Contracts
     /// <summary>
-    /// JalvavanServo Contract Class
+    /// PhidgetServo Contract Class
     /// </summary>
     public sealed class Contract
     {
         /// <summary>
-        /// The DSS Contract Identifier for the JalvavanServo Service
+        /// The DSS Contract Identifier for the PhidgetServo Service
         /// </summary>
-        public const string Identifier = "http://schemas.jalvavans.com/2006/08/jalvavanservo.html";
+        public const string Identifier = "http://schemas.phidgets.com/2006/08/phidgetservo.html";
 
         private Contract()
         {

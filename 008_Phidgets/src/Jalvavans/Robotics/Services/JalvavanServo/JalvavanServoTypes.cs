@@ -7,11 +7,11 @@ using Microsoft.Dss.Services.SubscriptionManager;
 using Microsoft.Dss.Core.DsspHttp;
 using W3C.Soap;
 
-using JalvavanServoBoards = Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
-using Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
-using JalvavanServoBoardsTypes = Jalvavans.Robotics.Services.Proxy;
+using servoboards = Phidgets.Robotics.Services.PhidgetServoBoards.Proxy;
+using Phidgets.Robotics.Services.PhidgetServoBoards.Proxy;
+using PhidgetServoBoardsTypes = Phidgets.Robotics.Services.Proxy;
 
-namespace Jalvavans.Robotics.Services.JalvavanServo
+namespace Phidgets.Robotics.Services.PhidgetServo
 {
     // use DataContract attribute to make this object serializable
     [DataContract]

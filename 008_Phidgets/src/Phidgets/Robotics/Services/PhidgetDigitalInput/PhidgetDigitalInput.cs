@@ -51,6 +51,12 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
         private ekitboard.PhidgetInterfaceKitBoardsOperations _phidgetInterfaceKitPort =
                                         new ekitboard.PhidgetInterfaceKitBoardsOperations();
 
+        [Partner("PhidgetEncoder",
+                   Contract = encoder.Contract.Identifier,
+                   CreationPolicy = PartnerCreationPolicy.UseExistingOrCreate)]
+        private encoder.PhidgetEncoderBoardsOperations _phidgetEncoderPort =
+                                        new encoder.PhidgetEncoderBoardsOperations();
+
         #endregion // Class Member Variables
         
         #region Constructors
@@ -110,7 +116,7 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
         public void SubscribeToPhidgetDigitalInputs()
         {
             // Each sensor gets its own notification ports and one subscription per board type, so
-            // a sensor can be driven by either the motor control or the interface kit board.
+            // a sensor can be driven by the motor control, the interface kit or the encoder board.
             foreach (Microsoft.Robotics.Services.ContactSensor.Proxy.ContactSensor cs in _state.Sensors)
             {
                 //subscribe to Motor Control
@@ -137,7 +143,7 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
                                 // notification, not just the first.
                                 Activate(
 
-                                       Arbiter.Receive(true, _notificationPort, MotorControlInputChangeHandler)
+                                       Arbiter.Receive<pmcboard.InputChange>(true, _notificationPort, MotorControlInputChangeHandler)
 
                            );
                             },
@@ -172,9 +178,32 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
                                 // service once the subscription succeeds.
                                 Activate(
 
-                                       Arbiter.Receive(true, _notificationPort2, InterfaceKitInputChangeHandler)
+                                       Arbiter.Receive<ekitboard.InputChange>(true, _notificationPort2, InterfaceKitInputChangeHandler)
 
                            );
+                            },
+                            delegate(Fault F)
+                            {
+                                LogError("Subscription failed");
+                            }
+                         ));
+
+                //subscribe to Encoder inputs
+                encoder.PhidgetEncoderBoardsOperations _notificationPort3 =
+                                         new encoder.PhidgetEncoderBoardsOperations();
+
+                encoder.SelectiveSubscribeRequestType encsubscribe = new encoder.SelectiveSubscribeRequestType();
+                encsubscribe.Attach = false;
+                encsubscribe.Detach = false;
+                encsubscribe.SerialNumber = ParseSerialNumber(cs.HardwareIdentifier);
+                encsubscribe.Inputs = new List<int>();
+                encsubscribe.Inputs.Add(cs.HardwareIdentifier % 100);
+
+                Activate(Arbiter.Choice(
+                            _phidgetEncoderPort.SelectiveSubscribe(encsubscribe, _notificationPort3),
+                            delegate(SubscribeResponseType Rsp)
+                            {
+                                Activate(Arbiter.Receive<encoder.InputChange>(true, _notificationPort3, EncoderInputChangeHandler));
                             },
                             delegate(Fault F)
                             {

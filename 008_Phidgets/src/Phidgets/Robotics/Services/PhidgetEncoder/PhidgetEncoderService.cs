@@ -109,9 +109,9 @@ namespace Phidgets.Robotics.Services.PhidgetEncoder
                     Initialized = true;
 
                                                             // plug attach/detach and update handlers into the dispatcher to process our notifications
-                    Activate(Arbiter.Receive(true, _notificationPort, AttachHandler));      
-                    Activate(Arbiter.Receive(true, _notificationPort, DetachHandler));      
-                    Activate(Arbiter.Receive(true, _notificationPort, EncoderChangeHandler));   
+                    Activate(Arbiter.Receive<phidgetencoderboards.Attach>(true, _notificationPort, AttachHandler));      
+                    Activate(Arbiter.Receive<phidgetencoderboards.Detach>(true, _notificationPort, DetachHandler));      
+                    Activate(Arbiter.Receive<phidgetencoderboards.EncoderChange>(true, _notificationPort, EncoderChangeHandler));   
 
                 },
                 delegate(Fault F)
@@ -160,7 +160,7 @@ namespace Phidgets.Robotics.Services.PhidgetEncoder
   
         public void AttachHandler(phidgetencoderboards.Attach attachMessage)
         {
-            LogInfo("Got Attach in PhidgetMotor");
+            LogInfo("Got Attach in PhidgetEncoder");
             // Only fills in a missing serial, so a serial parsed from the state is never
             // overwritten by a later attach.
             if (SerialNumber == null)
@@ -171,7 +171,7 @@ namespace Phidgets.Robotics.Services.PhidgetEncoder
 
         public void DetachHandler(phidgetencoderboards.Detach detachMessage)
         {
-            LogInfo("Got Detach in PhidgetMotor");
+            LogInfo("Got Detach in PhidgetEncoder");
         }
 
         public void EncoderChangeHandler(phidgetencoderboards.EncoderChange encoderChangeMessage)

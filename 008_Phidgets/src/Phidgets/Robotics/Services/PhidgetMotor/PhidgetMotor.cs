@@ -98,9 +98,9 @@ namespace Phidgets.Robotics.Services.PhidgetMotor
                     Initialized = true;
 
                     //Attain Event Ports for Phidget Servives
-                    Activate(Arbiter.Receive(true, _notificationPort, AttachHandler));
-                    Activate(Arbiter.Receive(true, _notificationPort, DetachHandler));
-                    Activate(Arbiter.Receive(true, _notificationPort, MotorChangeHandler));
+                    Activate(Arbiter.Receive<Attach>(true, _notificationPort, AttachHandler));
+                    Activate(Arbiter.Receive<Detach>(true, _notificationPort, DetachHandler));
+                    Activate(Arbiter.Receive<MotorChange>(true, _notificationPort, MotorChangeHandler));
                 },
                 delegate(W3C.Soap.Fault F)
                 {

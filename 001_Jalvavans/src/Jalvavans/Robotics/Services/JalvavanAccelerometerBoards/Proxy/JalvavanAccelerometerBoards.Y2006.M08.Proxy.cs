@@ -1,8 +1,8 @@
-namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
+namespace Phidgets.Robotics.Services.PhidgetAccelerometerBoards.Proxy {
     
     
     /// <summary>
-    /// Jalvavan Accelerometer Proxy Contract Class
+    /// Phidget Accelerometer Proxy Contract Class
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
     public sealed class Contract {
@@ -10,7 +10,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
         /// <summary>
         /// DSS Service Contract Identifier
         /// </summary>
-        public const string Identifier = "http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html";
+        public const string Identifier = "http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html";
         
         /// <summary>
         /// Retrieves the Service Model package for this service contract
@@ -49,11 +49,11 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     }
     
     /// <summary>
-    /// Jalvavan Accelerometer Service State
+    /// Phidget Accelerometer Service State
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("JalvavanAccelerometerBoardsState", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
-    public class JalvavanAccelerometerBoardsState : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
+    [System.Xml.Serialization.XmlRootAttribute("PhidgetAccelerometerBoardsState", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
+    public class PhidgetAccelerometerBoardsState : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         /// <summary>
         /// Devices is deep-copied by CopyTo and Clone. On the wire it is a presence byte, the rank,
@@ -72,7 +72,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
         }
         
         public virtual void CopyTo(Microsoft.Dss.Core.IDssSerializable target) {
-            JalvavanAccelerometerBoardsState typedTarget = target as JalvavanAccelerometerBoardsState;
+            PhidgetAccelerometerBoardsState typedTarget = target as PhidgetAccelerometerBoardsState;
             if ((typedTarget == null)) {
                 throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
             }
@@ -88,7 +88,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
         }
         
         public virtual object Clone() {
-            JalvavanAccelerometerBoardsState target = new JalvavanAccelerometerBoardsState();
+            PhidgetAccelerometerBoardsState target = new PhidgetAccelerometerBoardsState();
             if ((this.Devices != null)) {
                 target.Devices = new AccelerometerDeviceInfo[this.Devices.GetLength(0)];
                 for (int i = 0; (i < this.Devices.GetLength(0)); i = (i + 1)) {
@@ -154,9 +154,9 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     }
     
     /// <summary>
-    /// Jalvavan Acceleromter Selective Subscribe Request
+    /// Phidget Acceleromter Selective Subscribe Request
     /// </summary>
-    [System.Xml.Serialization.XmlRootAttribute("SelectiveSubscribeRequestType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
+    [System.Xml.Serialization.XmlRootAttribute("SelectiveSubscribeRequestType", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
     public class SelectiveSubscribeRequestType : Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType {
         
@@ -306,7 +306,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     /// 0/1 byte followed, when present, by the device's XML form.
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("AttachType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
+    [System.Xml.Serialization.XmlRootAttribute("AttachType", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
     public class AttachType : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         private AccelerometerDeviceInfo _device;
@@ -361,7 +361,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     /// copy and written in XML form after a presence byte.
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("DetachType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
+    [System.Xml.Serialization.XmlRootAttribute("DetachType", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
     public class DetachType : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         private AccelerometerDeviceInfo _device;
@@ -410,10 +410,10 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     }
     
     /// <summary>
-    /// Jalvavan Acceleromter Change Change Acceleration Of Axis Request Type
+    /// Phidget Acceleromter Change Change Acceleration Of Axis Request Type
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("AccelerationChangeRequestType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
+    [System.Xml.Serialization.XmlRootAttribute("AccelerationChangeRequestType", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
     public class AccelerationChangeRequestType : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         private System.Nullable<long> _serialNumber;
@@ -505,7 +505,7 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     /// AxisInfo for the Accelerometer
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("AxisInfo", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
+    [System.Xml.Serialization.XmlRootAttribute("AxisInfo", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
     public class AxisInfo : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         private System.Nullable<double> _acceleration;
@@ -562,14 +562,14 @@ namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
     }
 }
 
-namespace Jalvavans.Robotics.Services.Proxy {
+namespace Phidgets.Robotics.Services.Proxy {
     
     /// <summary>
-    /// Jalvavan Device Information
+    /// Phidget Device Information
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("JalvavanDeviceInfo", Namespace="http://schemas.jalvavans.com/2006/08/JalvavanCommon.html")]
-    public class JalvavanDeviceInfo : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
+    [System.Xml.Serialization.XmlRootAttribute("PhidgetDeviceInfo", Namespace="http://schemas.phidgets.com/2006/08/PhidgetCommon.html")]
+    public class PhidgetDeviceInfo : System.ICloneable, Microsoft.Dss.Core.IDssSerializable {
         
         private string _type;
         
@@ -644,7 +644,7 @@ namespace Jalvavans.Robotics.Services.Proxy {
         }
         
         public virtual void CopyTo(Microsoft.Dss.Core.IDssSerializable target) {
-            JalvavanDeviceInfo typedTarget = target as JalvavanDeviceInfo;
+            PhidgetDeviceInfo typedTarget = target as PhidgetDeviceInfo;
             if ((typedTarget == null)) {
                 throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
             }
@@ -657,7 +657,7 @@ namespace Jalvavans.Robotics.Services.Proxy {
         }
         
         public virtual object Clone() {
-            JalvavanDeviceInfo target = new JalvavanDeviceInfo();
+            PhidgetDeviceInfo target = new PhidgetDeviceInfo();
             target.Type = this.Type;
             target.Name = this.Name;
             target.Label = this.Label;
@@ -758,14 +758,14 @@ namespace Jalvavans.Robotics.Services.Proxy {
     }
 }
 
-namespace Jalvavans.Robotics.Services.JalvavanAccelerometerBoards.Proxy {
+namespace Phidgets.Robotics.Services.PhidgetAccelerometerBoards.Proxy {
     
     /// <summary>
     /// Accelerometer Device Information
     /// </summary>
     [Microsoft.Dss.Core.Attributes.DataContractAttribute()]
-    [System.Xml.Serialization.XmlRootAttribute("AccelerometerDeviceInfo", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanaccelerometerboards.html")]
-    public class AccelerometerDeviceInfo : Jalvavans.Robotics.Services.Proxy.JalvavanDeviceInfo {
+    [System.Xml.Serialization.XmlRootAttribute("AccelerometerDeviceInfo", Namespace="http://schemas.phidgets.com/2006/08/phidgetaccelerometerboards.html")]
+    public class AccelerometerDeviceInfo : Phidgets.Robotics.Services.Proxy.PhidgetDeviceInfo {
         
         /// <summary>
         /// CopyTo and Clone clone each entry rather than share it. Null entries stay null through

@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetEncoderBoards.Proxy
 {
     using Microsoft.Dss.ServiceModel.Dssp;
     using System.Xml;
@@ -20,7 +20,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
     /// The XmlRoot namespace is part of the service contract, so changing it breaks callers
     /// serialized against the old name.
     /// </summary>
-    [XmlRoot("EncoderChangeRequestType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanencoderboards.html")]
+    [XmlRoot("EncoderChangeRequestType", Namespace="http://schemas.phidgets.com/2006/08/phidgetencoderboards.html")]
     [DataContract()]
     public class EncoderChangeRequestType : System.ICloneable, Microsoft.Dss.Core.IDssSerializable
     {
@@ -192,7 +192,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
     /// Message body for setting an encoder position on a board. It carries the same serial, index
     /// and value fields as EncoderChangeRequestType, but has no timestamp or change fields.
     /// </summary>
-    [XmlRoot("SetEncoderRequestType", Namespace="http://schemas.jalvavans.com/2006/08/jalvavanencoderboards.html")]
+    [XmlRoot("SetEncoderRequestType", Namespace="http://schemas.phidgets.com/2006/08/phidgetencoderboards.html")]
     [DataContract()]
     public class SetEncoderRequestType : System.ICloneable, Microsoft.Dss.Core.IDssSerializable
     {
@@ -315,7 +315,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
     /// </summary>
     [ServicePort()]
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class JalvavanEncoderBoardsOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, Get, Replace, SelectiveSubscribe, Subscribe, Attach, Detach, InputChange, EncoderChange, SetEncoder>
+    public class PhidgetEncoderBoardsOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, Get, Replace, SelectiveSubscribe, Subscribe, Attach, Detach, InputChange, EncoderChange, SetEncoder>
     {
 
         public virtual PortSet<LookupResponse, W3C.Soap.Fault> DsspDefaultLookup()
@@ -370,7 +370,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
             return op.ResponsePort;
         }
 
-        public virtual PortSet<JalvavanEncoderBoardsState, W3C.Soap.Fault> Get()
+        public virtual PortSet<PhidgetEncoderBoardsState, W3C.Soap.Fault> Get()
         {
             GetRequestType body = new GetRequestType();
             Get op = new Get(body);
@@ -378,7 +378,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
             return op.ResponsePort;
         }
 
-        public virtual PortSet<JalvavanEncoderBoardsState, W3C.Soap.Fault> Get(GetRequestType body)
+        public virtual PortSet<PhidgetEncoderBoardsState, W3C.Soap.Fault> Get(GetRequestType body)
         {
             Get op = new Get();
             op.Body = body ?? new GetRequestType();
@@ -390,7 +390,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
         {
             // With no argument this posts a freshly constructed state as the replacement, not the
             // service's current state.
-            JalvavanEncoderBoardsState body = new JalvavanEncoderBoardsState();
+            PhidgetEncoderBoardsState body = new PhidgetEncoderBoardsState();
             Replace op = new Replace(body);
             this.Post(op);
             return op.ResponsePort;
@@ -400,10 +400,10 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
         /// Passing null replaces the state with a new default instance, which is not the same as
         /// leaving it unchanged.
         /// </summary>
-        public virtual PortSet<DefaultReplaceResponseType, W3C.Soap.Fault> Replace(JalvavanEncoderBoardsState body)
+        public virtual PortSet<DefaultReplaceResponseType, W3C.Soap.Fault> Replace(PhidgetEncoderBoardsState body)
         {
             Replace op = new Replace();
-            op.Body = body ?? new JalvavanEncoderBoardsState();
+            op.Body = body ?? new PhidgetEncoderBoardsState();
             this.Post(op);
             return op.ResponsePort;
         }
@@ -541,7 +541,7 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Get : Get<GetRequestType, PortSet<JalvavanEncoderBoardsState, W3C.Soap.Fault>> {
+    public class Get : Get<GetRequestType, PortSet<PhidgetEncoderBoardsState, W3C.Soap.Fault>> {
         
         public Get() : 
                 base()
@@ -553,26 +553,26 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
         {
         }
         
-        public Get(GetRequestType body, PortSet<JalvavanEncoderBoardsState, W3C.Soap.Fault> responsePort) : 
+        public Get(GetRequestType body, PortSet<PhidgetEncoderBoardsState, W3C.Soap.Fault> responsePort) : 
                 base(body, responsePort)
         {
         }
     }
     
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Replace : Replace<JalvavanEncoderBoardsState, PortSet<DefaultReplaceResponseType, W3C.Soap.Fault>> {
+    public class Replace : Replace<PhidgetEncoderBoardsState, PortSet<DefaultReplaceResponseType, W3C.Soap.Fault>> {
         
         public Replace() : 
                 base()
         {
         }
         
-        public Replace(JalvavanEncoderBoardsState body) : 
+        public Replace(PhidgetEncoderBoardsState body) : 
                 base(body)
         {
         }
         
-        public Replace(JalvavanEncoderBoardsState body, PortSet<DefaultReplaceResponseType, W3C.Soap.Fault> responsePort) : 
+        public Replace(PhidgetEncoderBoardsState body, PortSet<DefaultReplaceResponseType, W3C.Soap.Fault> responsePort) : 
                 base(body, responsePort)
         {
         }
@@ -622,67 +622,4 @@ namespace Jalvavans.Robotics.Services.JalvavanEncoderBoards.Proxy
         }
     }
     
-    /// <summary>
-    /// Attach, Detach and InputChange are Update operations, so each replies with
-    /// DefaultUpdateResponseType or a Fault.
-    /// </summary>
-    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Attach : Update<AttachType, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault>>
-    {
-        
-        public Attach() : 
-                base()
-        {
-        }
-        
-        public Attach(AttachType body) : 
-                base(body)
-        {
-        }
-        
-        public Attach(AttachType body, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> responsePort) : 
-                base(body, responsePort)
-        {
-        }
-    }
-    
-    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Detach : Update<DetachType, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault>>
-    {
-        
-        public Detach() : 
-                base()
-        {
-        }
-        
-        public Detach(DetachType body) : 
-                base(body)
-        {
-        }
-        
-        public Detach(DetachType body, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> responsePort) : 
-                base(body, responsePort)
-        {
-        }
-    }
-    
-    [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class InputChange : Update<InputChangeRequestType, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault>>
-    {
-        
-        public InputChange() : 
-                base()
-        {
-        }
-        
-        public InputChange(InputChangeRequestType body) : 
-                base(body)
-        {
-        }
-        
-        public InputChange(InputChangeRequestType body, PortSet<DefaultUpdateResponseType, W3C.Soap.Fault> responsePort) : 
-                base(body, responsePort)
-        {
-        }
-    }
 }

@@ -5,14 +5,14 @@ using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.Core;
 using Microsoft.Dss.Services.Serializer;
 
-namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy 
+namespace Phidgets.Robotics.Services.PhidgetInterfaceKitBoards.Proxy 
 {
 
 	/// <summary>
 	/// Reading from one analog sensor. Both values are nullable so that "no reading" can be told
 	/// apart from a reading of zero.
 	/// </summary>
-	[XmlRoot("AnalogInputInfo", Namespace="http://schemas.jalvavans.example/2006/08/jalvavaninterfacekitboards.html")]
+	[XmlRoot("AnalogInputInfo", Namespace="http://schemas.phidgets.com/2006/08/phidgetinterfacekitboards.html")]
 	[DataContract]
 	public class AnalogInputInfo:ICloneable, IDssSerializable{
 
@@ -105,14 +105,14 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 	/// Full per-board reading. The base device fields come first, then the digital inputs, digital
 	/// outputs and analog sensors, each held as an array whose elements may be null.
 	/// </summary>
-	[XmlRoot("InterfaceKitDeviceInfo", Namespace="http://schemas.jalvavans.example/2006/08/jalvavaninterfacekitboards.html")]
+	[XmlRoot("InterfaceKitDeviceInfo", Namespace="http://schemas.phidgets.com/2006/08/phidgetinterfacekitboards.html")]
 	[DataContract]
-	public class InterfaceKitDeviceInfo:Jalvavans.Robotics.Services.Proxy.JalvavanDeviceInfo{
+	public class InterfaceKitDeviceInfo:Phidgets.Robotics.Services.Proxy.PhidgetDeviceInfo{
 
 		
-		private Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[] _inputs;
+		private Phidgets.Robotics.Services.Proxy.DigitalInputInfo[] _inputs;
 		[DataMember]
-		public Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[] Inputs
+		public Phidgets.Robotics.Services.Proxy.DigitalInputInfo[] Inputs
 		{
 			get
 			{return _inputs;}
@@ -120,9 +120,9 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 			{_inputs = value;}
 		}
 
-		private Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo[] _outputs;
+		private Phidgets.Robotics.Services.Proxy.DigitalOutputInfo[] _outputs;
 		[DataMember]
-		public Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo[] Outputs
+		public Phidgets.Robotics.Services.Proxy.DigitalOutputInfo[] Outputs
 		{
 			get
 			{return _outputs;}
@@ -158,19 +158,19 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 
 			if(Inputs!=null)
 			{
-				targetObject.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[Inputs.GetLength(0)];
+				targetObject.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[Inputs.GetLength(0)];
 				for(int ixInputs=0; ixInputs < Inputs.GetLength(0); ixInputs++)
 				{
-					targetObject.Inputs[ixInputs] = Inputs[ixInputs]==null?null:(Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)Inputs[ixInputs]).Clone();
+					targetObject.Inputs[ixInputs] = Inputs[ixInputs]==null?null:(Phidgets.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)Inputs[ixInputs]).Clone();
 				}
 			}
 
 			if(Outputs!=null)
 			{
-				targetObject.Outputs = new Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo[Outputs.GetLength(0)];
+				targetObject.Outputs = new Phidgets.Robotics.Services.Proxy.DigitalOutputInfo[Outputs.GetLength(0)];
 				for(int ixOutputs=0; ixOutputs < Outputs.GetLength(0); ixOutputs++)
 				{
-					targetObject.Outputs[ixOutputs] = Outputs[ixOutputs]==null?null:(Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo)((IDssSerializable)Outputs[ixOutputs]).Clone();
+					targetObject.Outputs[ixOutputs] = Outputs[ixOutputs]==null?null:(Phidgets.Robotics.Services.Proxy.DigitalOutputInfo)((IDssSerializable)Outputs[ixOutputs]).Clone();
 				}
 			}
 
@@ -199,19 +199,19 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 			
 			if(Inputs!=null)
 			{
-				targetObject.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[Inputs.GetLength(0)];
+				targetObject.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[Inputs.GetLength(0)];
 				for(int ixInputs=0; ixInputs < Inputs.GetLength(0); ixInputs++)
 				{
-					targetObject.Inputs[ixInputs] = Inputs[ixInputs]==null?null:(Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)Inputs[ixInputs]).Clone();
+					targetObject.Inputs[ixInputs] = Inputs[ixInputs]==null?null:(Phidgets.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)Inputs[ixInputs]).Clone();
 				}
 			}
 
 			if(Outputs!=null)
 			{
-				targetObject.Outputs = new Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo[Outputs.GetLength(0)];
+				targetObject.Outputs = new Phidgets.Robotics.Services.Proxy.DigitalOutputInfo[Outputs.GetLength(0)];
 				for(int ixOutputs=0; ixOutputs < Outputs.GetLength(0); ixOutputs++)
 				{
-					targetObject.Outputs[ixOutputs] = Outputs[ixOutputs]==null?null:(Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo)((IDssSerializable)Outputs[ixOutputs]).Clone();
+					targetObject.Outputs[ixOutputs] = Outputs[ixOutputs]==null?null:(Phidgets.Robotics.Services.Proxy.DigitalOutputInfo)((IDssSerializable)Outputs[ixOutputs]).Clone();
 				}
 			}
 
@@ -333,7 +333,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 					}
 				// Only the first dimension sizes the array, which matches the single-dimension
 				// arrays Serialize writes.
-				this.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[dimensionsInputs[0]];
+				this.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[dimensionsInputs[0]];
 				
 
 				for(int ixInputs=0; ixInputs < dimensionsInputs[0]; ixInputs++)
@@ -342,7 +342,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 					// allocated.
 					if( reader.ReadByte() != 0)
 					{
-						this.Inputs[ixInputs] = (Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)BinarySerializationHelper.DeserializeXml(reader, typeof(Jalvavans.Robotics.Services.Proxy.DigitalInputInfo));
+						this.Inputs[ixInputs] = (Phidgets.Robotics.Services.Proxy.DigitalInputInfo)BinarySerializationHelper.DeserializeXml(reader, typeof(Phidgets.Robotics.Services.Proxy.DigitalInputInfo));
 					}
 					}
 				}
@@ -359,14 +359,14 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 					{
 						dimensionsOutputs[ixlengthOutputs] = (int)reader.ReadInt32();
 					}
-				this.Outputs = new Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo[dimensionsOutputs[0]];
+				this.Outputs = new Phidgets.Robotics.Services.Proxy.DigitalOutputInfo[dimensionsOutputs[0]];
 				
 
 				for(int ixOutputs=0; ixOutputs < dimensionsOutputs[0]; ixOutputs++)
 				{
 					if( reader.ReadByte() != 0)
 					{
-						this.Outputs[ixOutputs] = (Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo)BinarySerializationHelper.DeserializeXml(reader, typeof(Jalvavans.Robotics.Services.Proxy.DigitalOutputInfo));
+						this.Outputs[ixOutputs] = (Phidgets.Robotics.Services.Proxy.DigitalOutputInfo)BinarySerializationHelper.DeserializeXml(reader, typeof(Phidgets.Robotics.Services.Proxy.DigitalOutputInfo));
 					}
 					}
 				}
@@ -407,7 +407,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 	/// <summary>
 	/// Service state, made up of one entry per connected board.
 	/// </summary>
-	[XmlRoot("State", Namespace="http://schemas.jalvavans.example/2006/08/jalvavaninterfacekitboards.html")]
+	[XmlRoot("State", Namespace="http://schemas.phidgets.com/2006/08/phidgetinterfacekitboards.html")]
 	[DataContract]
 	public class State:ICloneable, IDssSerializable{
 
@@ -531,7 +531,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 	/// Subscription filter. It extends the standard subscribe request with a board serial number,
 	/// attach and detach flags, and lists of the input, output and sensor indices to report.
 	/// </summary>
-	[XmlRoot("SelectiveSubscribeRequestType", Namespace="http://schemas.jalvavans.example/2006/08/jalvavaninterfacekitboards.html")]
+	[XmlRoot("SelectiveSubscribeRequestType", Namespace="http://schemas.phidgets.com/2006/08/phidgetinterfacekitboards.html")]
 	[DataContract]
 	public class SelectiveSubscribeRequestType:global::Microsoft.Dss.ServiceModel.Dssp.SubscribeRequestType{
 
@@ -826,7 +826,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 	/// <summary>
 	/// Notice that a board has connected. It carries that board's full reading.
 	/// </summary>
-	[XmlRoot("AttachType", Namespace="http://schemas.jalvavans.example/2006/08/jalvavaninterfacekitboards.html")]
+	[XmlRoot("AttachType", Namespace="http://schemas.phidgets.com/2006/08/phidgetinterfacekitboards.html")]
 	[DataContract]
 	public class AttachType:ICloneable, IDssSerializable{
 
@@ -892,4 +892,4 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
 		}
 	}
 
-} // Jalvavans.Robotics.Services.JalvavanInterfaceKitBoards.Proxy
+} // Phidgets.Robotics.Services.PhidgetInterfaceKitBoards.Proxy

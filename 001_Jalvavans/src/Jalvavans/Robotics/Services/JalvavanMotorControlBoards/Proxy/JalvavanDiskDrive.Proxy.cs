@@ -4,13 +4,13 @@ using System.IO;
 using Microsoft.Dss.Core;
 using Microsoft.Dss.Core.Attributes;
 
-namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetMotorControlBoards.Proxy
 {
    /// <summary>
    /// Request sent to a motor controller board to set one motor's velocity and acceleration. A null
    /// nullable field is carried as absent rather than as zero.
    /// </summary>
-   [DataContract, XmlRoot(ElementName = "SetMotorRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+   [DataContract, XmlRoot(ElementName = "SetMotorRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
    public class SetMotorRequestType : 
             ICloneable,
             IDssSerializable
@@ -177,7 +177,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
    /// Reports a motor's speed change. It has the same layout as SetMotorRequestType, with the
    /// velocity split into target and current.
    /// </summary>
-   [DataContract, XmlRoot(ElementName = "MotorChangeRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+   [DataContract, XmlRoot(ElementName = "MotorChangeRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
    public class MotorChangeRequestType : 
             ICloneable,
             IDssSerializable

@@ -7,13 +7,13 @@ using System.IO;
 using System.Collections.Generic;
 using System.Xml.Serialization; 
 
-namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetMotorControlBoards.Proxy
 {
     /// <summary>
     /// MotorInfo Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("MotorInfo", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("MotorInfo", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class MotorInfo : ICloneable, IDssSerializable
     {
         /// <summary>
@@ -136,8 +136,8 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// MotorControlDeviceInfo Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("MotorControlDeviceInfo", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
-    public class MotorControlDeviceInfo : Jalvavans.Robotics.Services.Proxy.JalvavanDeviceInfo
+    [XmlRoot("MotorControlDeviceInfo", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
+    public class MotorControlDeviceInfo : Phidgets.Robotics.Services.Proxy.PhidgetDeviceInfo
     {
         /// <summary>
         /// Adds motor and digital-input arrays to the base device description. Either array may be
@@ -152,10 +152,10 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
             set { _motors = value; }
         }
 
-        private Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[] _inputs;
+        private Phidgets.Robotics.Services.Proxy.DigitalInputInfo[] _inputs;
 
         [DataMember()]
-        public Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[] Inputs
+        public Phidgets.Robotics.Services.Proxy.DigitalInputInfo[] Inputs
         {
             get { return _inputs; }
             set { _inputs = value; }
@@ -187,10 +187,10 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
             }
             if (this.Inputs != null)
             {
-                copyTarget.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[this.Inputs.GetLength(0)];
+                copyTarget.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[this.Inputs.GetLength(0)];
                 for (int i = 0; (i < this.Inputs.GetLength(0)); i = (i + 1))
                 {
-                    copyTarget.Inputs[i] = this.Inputs[i] == null ? null : (Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)this.Inputs[i]).Clone();
+                    copyTarget.Inputs[i] = this.Inputs[i] == null ? null : (Phidgets.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)this.Inputs[i]).Clone();
                 }
             }
         }
@@ -214,10 +214,10 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
             }
             if (this.Inputs != null)
             {
-                clone.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[this.Inputs.GetLength(0)];
+                clone.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[this.Inputs.GetLength(0)];
                 for (int i = 0; (i < this.Inputs.GetLength(0)); i = (i + 1))
                 {
-                    clone.Inputs[i] = this.Inputs[i] == null ? null : (Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)this.Inputs[i]).Clone();
+                    clone.Inputs[i] = this.Inputs[i] == null ? null : (Phidgets.Robotics.Services.Proxy.DigitalInputInfo)((IDssSerializable)this.Inputs[i]).Clone();
                 }
             }
             return clone;
@@ -312,12 +312,12 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
                 {
                     dimTable[i] = reader.ReadInt32();
                 }
-                this.Inputs = new Jalvavans.Robotics.Services.Proxy.DigitalInputInfo[dimTable[0]];
+                this.Inputs = new Phidgets.Robotics.Services.Proxy.DigitalInputInfo[dimTable[0]];
                 for (int i = 0; (i < dimTable[0]); i = (i + 1))
                 {
                     if (reader.ReadByte() != 0)
                     {
-                        this.Inputs[i] = ((Jalvavans.Robotics.Services.Proxy.DigitalInputInfo)(Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeXml(reader, typeof(Jalvavans.Robotics.Services.Proxy.DigitalInputInfo))));
+                        this.Inputs[i] = ((Phidgets.Robotics.Services.Proxy.DigitalInputInfo)(Microsoft.Dss.Services.Serializer.BinarySerializationHelper.DeserializeXml(reader, typeof(Phidgets.Robotics.Services.Proxy.DigitalInputInfo))));
                     }
                 }
             }
@@ -329,7 +329,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// State Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("State", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("State", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class State : ICloneable, IDssSerializable
     {
         /// <summary>
@@ -440,7 +440,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// SelectiveSubscribeRequestType Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("SelectiveSubscribeRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("SelectiveSubscribeRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class SelectiveSubscribeRequestType : SubscribeRequestType
     {
         /// <summary>
@@ -638,7 +638,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// AttachType Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("AttachType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("AttachType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class AttachType : ICloneable, IDssSerializable
     {
         /// <summary>
@@ -709,7 +709,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// DetachType Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("DetachType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("DetachType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class DetachType : ICloneable, IDssSerializable
     {
         /// <summary>
@@ -779,7 +779,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlBoards.Proxy
     /// InputChangeRequestType Class
     /// </summary>
     [DataContract()]        
-    [XmlRoot("InputChangeRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavanmotorcontrolboards.html")]
+    [XmlRoot("InputChangeRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html")]
     public class InputChangeRequestType : ICloneable, IDssSerializable
     {
         /// <summary>

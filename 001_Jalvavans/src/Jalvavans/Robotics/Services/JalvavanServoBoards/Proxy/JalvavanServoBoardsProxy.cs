@@ -1,5 +1,5 @@
 #if !DOXYGEN_SHOULD_SKIP_THIS
-namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetServoBoards.Proxy
 {
     using System.Xml.Serialization;
     using W3C.Soap;
@@ -9,7 +9,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy
     using Microsoft.Dss.ServiceModel.Dssp;
 
     /// <summary>
-    /// JalvavanServoBoards Attach Operation
+    /// PhidgetServoBoards Attach Operation
     /// Attaches to physical device
     /// </summary>
     [XmlType(IncludeInSchema = false)]
@@ -47,7 +47,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy
 
 
     /// <summary>
-    /// JalvavanServoBoards Detach Operation
+    /// PhidgetServoBoards Detach Operation
     /// Detaches from physical device
     /// </summary>
     [XmlType(IncludeInSchema = false)]
@@ -85,7 +85,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy
 
 
     /// <summary>
-    /// JalvavanServoBoards SetServo Operation
+    /// PhidgetServoBoards SetServo Operation
     /// Sets the position of one of the servo motors
     /// </summary>
     [XmlType(IncludeInSchema = false)]
@@ -123,7 +123,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy
 
 
     /// <summary>
-    /// JalvavanServoBoards ServoChange Operation
+    /// PhidgetServoBoards ServoChange Operation
     /// A message that gets posted every time a Servo position changes.
     /// </summary>
     [XmlType(IncludeInSchema = false)]

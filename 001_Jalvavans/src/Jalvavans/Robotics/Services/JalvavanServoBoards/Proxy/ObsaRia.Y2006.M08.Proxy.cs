@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy {
+namespace Phidgets.Robotics.Services.PhidgetServoBoards.Proxy {
     using System;
     using System.Xml.Serialization;
     
@@ -17,7 +17,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy {
         private System.Nullable<double> _position;
         
         /// <summary>
-        ///The Jalvavan ID to contact.</summary>
+        ///The Phidget ID to contact.</summary>
         [global::Microsoft.Dss.Core.Attributes.DataMember()]
         public System.Nullable<long> SerialNumber
         {
@@ -164,7 +164,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy {
         private System.Nullable<double> _currentPosition;
         
         /// <summary>
-        ///The Jalvavan ID returning data.</summary>
+        ///The Phidget ID returning data.</summary>
         [global::Microsoft.Dss.Core.Attributes.DataMember()]
         public System.Nullable<long> SerialNumber
         {
@@ -368,11 +368,11 @@ namespace Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy {
     }
     
     /// <summary>
-    ///ServoDeviceInfo extends the JalvavanDeviceInfo type to include information
+    ///ServoDeviceInfo extends the PhidgetDeviceInfo type to include information
     ///about the Servos on the particular device.</summary>
     [global::Microsoft.Dss.Core.Attributes.DataContract()]
     [XmlRoot(@"ServoDeviceInfo", Namespace="http://schemas.devices.example/2006/08/servoboards.html")]
-    public class ServoDeviceInfo : global::Jalvavans.Robotics.Services.Proxy.JalvavanDeviceInfo
+    public class ServoDeviceInfo : global::Phidgets.Robotics.Services.Proxy.PhidgetDeviceInfo
     {
         
         private ServoInfo[] _servos;

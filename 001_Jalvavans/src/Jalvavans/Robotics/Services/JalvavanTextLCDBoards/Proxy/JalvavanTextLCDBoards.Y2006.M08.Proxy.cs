@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetTextLCDBoards.Proxy
 {
     using Microsoft.Ccr.Core;
     using Microsoft.Dss.Core;
@@ -16,11 +16,11 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
 
     
     /// <summary>
-    /// Jalvavan Text LCD Boards Operations Port
+    /// Phidget Text LCD Boards Operations Port
     /// </summary>
     [ServicePort()]
     [System.Xml.Serialization.XmlType(IncludeInSchema=false)]
-    public class JalvavanTextLCDBoardsOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, Get, Replace, SelectiveSubscribe, Subscribe, Attach, Detach, SetDisplay, SetBacklight, SetCursorBlink, SetCursor, SetContrast>
+    public class PhidgetTextLCDBoardsOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, HttpGet, Get, Replace, SelectiveSubscribe, Subscribe, Attach, Detach, SetDisplay, SetBacklight, SetCursorBlink, SetCursor, SetContrast>
     {
         /// <summary>
         /// The message is posted at once and the method returns without waiting. The caller
@@ -270,7 +270,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     }
     
     /// <summary>
-    /// JalvavanTextLCDBoardsOperations Get Operation
+    /// PhidgetTextLCDBoardsOperations Get Operation
     /// </summary>
     [System.Xml.Serialization.XmlType(IncludeInSchema=false)]
     public class Get : Microsoft.Dss.ServiceModel.Dssp.Get<GetRequestType, PortSet<State, Fault>>
@@ -297,7 +297,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     }
     
     /// <summary>
-    /// JalvavanTextLCDBoardsOperations Replace Operation
+    /// PhidgetTextLCDBoardsOperations Replace Operation
     /// </summary>
     [System.Xml.Serialization.XmlType(IncludeInSchema=false)]
     public class Replace : Microsoft.Dss.ServiceModel.Dssp.Replace<State, PortSet<DefaultReplaceResponseType, Fault>>
@@ -486,6 +486,21 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
         {
         }
         public SetCursor(SetCursorRequestType body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : 
+                base(body, responsePort)
+        {
+        }
+    }
+    [XmlType(IncludeInSchema = false)]
+    public class SetContrast : Microsoft.Dss.ServiceModel.Dssp.Update<SetContrastRequestType, PortSet<DefaultUpdateResponseType, Fault>>
+    {
+        public SetContrast()
+        {
+        }
+        public SetContrast(SetContrastRequestType body) : 
+                base(body)
+        {
+        }
+        public SetContrast(SetContrastRequestType body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : 
                 base(body, responsePort)
         {
         }

@@ -4,10 +4,10 @@ using System.Xml.Serialization;
 using Microsoft.Dss.Core;
 using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.ServiceModel.Dssp;
-using Jalvavans.Robotics.Services.Proxy;
+using Phidgets.Robotics.Services.Proxy;
 using Microsoft.Ccr.Core;
 
-namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
+namespace Phidgets.Robotics.Services.PhidgetTextLCDBoards.Proxy
 {
     /// <summary>
     /// Text LCD Boards Contract class
@@ -16,12 +16,12 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     public sealed class Contract
     {
         /// <summary>
-        /// The DSS Contract Identifier for the Jalvavans Text LCD Boards service
+        /// The DSS Contract Identifier for the Phidgets Text LCD Boards service
         /// </summary>
-        public const string Identifier = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html";
+        public const string Identifier = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html";
 
         /// <summary>
-        /// Gets Service Model for the Jalvavans Text LCD Boards service
+        /// Gets Service Model for the Phidgets Text LCD Boards service
         /// </summary>
         public static System.Collections.Generic.List<Microsoft.Dss.Services.ContractModel.ServiceSummary> ServiceModel()
         {
@@ -72,10 +72,10 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     #region State
 
     /// <summary>
-    /// State structure for Jalvavans Text LCD Boards
+    /// State structure for Phidgets Text LCD Boards
     /// </summary>
     [DataContract]
-    [XmlRoot("State", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("State", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class State : ICloneable, IDssSerializable
     {
         /// <summary>
@@ -208,7 +208,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// individual boards
     /// </summary>
     [DataContract]
-    [XmlRoot("SelectiveSubscribeRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SelectiveSubscribeRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SelectiveSubscribeRequestType : SubscribeRequestType
     {
         private long? _serialNumber;
@@ -321,7 +321,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// Attach Event
     /// </summary>
     [DataContract]
-    [XmlRoot("AttachType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("AttachType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class AttachType : ICloneable, IDssSerializable
     {
         private TextLCDDeviceInfo _device;
@@ -397,7 +397,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// Detach Event
     /// </summary>
     [DataContract]
-    [XmlRoot("DetachType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("DetachType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class DetachType : ICloneable, IDssSerializable
     {
         private TextLCDDeviceInfo _device;
@@ -473,7 +473,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// SetDisplayString: sets a row on a board to a string
     /// </summary>
     [DataContract]
-    [XmlRoot("SetDisplayRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SetDisplayRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SetDisplayRequestType : ICloneable, IDssSerializable
     {
         private long? _serialNumber;
@@ -595,7 +595,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// SetBacklight: turns the display backlight on and off.
     /// </summary>
     [DataContract]
-    [XmlRoot("SetBacklightRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SetBacklightRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SetBacklightRequestType : ICloneable, IDssSerializable
     {
         private long? _serialNumber;
@@ -683,7 +683,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// SetCursorBlink: turns on and off cursor blink.
     /// </summary>
     [DataContract]
-    [XmlRoot("SetCursorBlinkRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SetCursorBlinkRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SetCursorBlinkRequestType : ICloneable, IDssSerializable
     {
         private long? _serialNumber;
@@ -771,7 +771,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// SetCursor: turns on and off cursor.
     /// </summary>
     [DataContract]
-    [XmlRoot("SetCursorRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SetCursorRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SetCursorRequestType : ICloneable, IDssSerializable
     {
         private long? _serialNumber;
@@ -859,7 +859,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// SetContrast: set contrast.
     /// </summary>
     [DataContract]
-    [XmlRoot("SetContrastRequestType", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("SetContrastRequestType", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class SetContrastRequestType : ICloneable, IDssSerializable
     {
         private long? _serialNumber;
@@ -946,7 +946,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// Row of a Text LCD.
     /// </summary>
     [DataContract]
-    [XmlRoot("TextLCDRowInfo", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
+    [XmlRoot("TextLCDRowInfo", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
     public class TextLCDRowInfo : ICloneable, IDssSerializable
     {
         private string _displayString;
@@ -1026,8 +1026,8 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDBoards.Proxy
     /// Text LCD device
     /// </summary>
     [DataContract]
-    [XmlRoot("TextLCDDeviceInfo", Namespace = "http://schemas.jalvavans.com/2006/08/jalvavantextlcdboards.html")]
-    public class TextLCDDeviceInfo : JalvavanDeviceInfo
+    [XmlRoot("TextLCDDeviceInfo", Namespace = "http://schemas.phidgets.com/2006/08/phidgettextlcdboards.html")]
+    public class TextLCDDeviceInfo : PhidgetDeviceInfo
     {
         private TextLCDRowInfo[] _rows;
         /// <summary>

@@ -9,10 +9,10 @@ using W3C.Soap;
 using Microsoft.Dss.Services.Constructor;
 using Microsoft.Dss.Services.ContractManager;
 using Microsoft.Dss.Services.ContractModel;
-namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetInterfaceKitTest.Proxy
 {
     /// <summary>
-    /// Jalvavan Interface Kit Test Contract Class
+    /// Phidget Interface Kit Test Contract Class
     /// </summary>
     [XmlTypeAttribute(IncludeInSchema=false)]
     public sealed class Contract
@@ -20,7 +20,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         /// <summary>
         /// Service Namespace Identity String
         /// </summary>
-        public const string Identifier = "http://schemas.jalvavans.com/2006/09/jalvavaninterfacekittest.html";
+        public const string Identifier = "http://schemas.phidgets.com/2006/09/phidgetinterfacekittest.html";
         /// <summary>
         /// Loads the service description
         /// </summary>
@@ -67,11 +67,11 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
     }
     
     /// <summary>
-    /// JalvavanInterfaceKitTestState Class. This class stores the service state for the JalvavanInterfaceKitTest service
+    /// PhidgetInterfaceKitTestState Class. This class stores the service state for the PhidgetInterfaceKitTest service
     /// </summary>
-    [XmlRoot("JalvavanInterfaceKitTestState", Namespace = "http://schemas.jalvavans.com/2006/09/jalvavaninterfacekittest.html")]
+    [XmlRoot("PhidgetInterfaceKitTestState", Namespace = "http://schemas.phidgets.com/2006/09/phidgetinterfacekittest.html")]
     [DataContract()]
-    public class JalvavanInterfaceKitTestState : ICloneable, IDssSerializable
+    public class PhidgetInterfaceKitTestState : ICloneable, IDssSerializable
     {
         
         private bool[] _inputs;
@@ -83,7 +83,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         private string _status;
         
         /// <summary>
-        /// Get on the digital inputs of the JalvavanInterfaceKit
+        /// Get on the digital inputs of the PhidgetInterfaceKit
         /// </summary>
         [DataMemberAttribute()]
         public bool[] Inputs
@@ -99,7 +99,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         }
         
         /// <summary>
-        /// Digital outputs of the JalvavanInterfaceKit
+        /// Digital outputs of the PhidgetInterfaceKit
         /// </summary>
         [DataMemberAttribute()]
         public bool[] Outputs
@@ -115,7 +115,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         }
         
         /// <summary>
-        /// Get on the sensor input of the JalvavanInterfaceKit
+        /// Get on the sensor input of the PhidgetInterfaceKit
         /// </summary>
         [DataMemberAttribute()]
         public int[] Sensors
@@ -152,9 +152,9 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         /// <param name="target">The target state property</param>
         public virtual void CopyTo(IDssSerializable target)
         {
-            // Only another JalvavanInterfaceKitTestState can receive the copy. Any other
+            // Only another PhidgetInterfaceKitTestState can receive the copy. Any other
             // IDssSerializable, or null, throws ArgumentException.
-            JalvavanInterfaceKitTestState tState = target as JalvavanInterfaceKitTestState;
+            PhidgetInterfaceKitTestState tState = target as PhidgetInterfaceKitTestState;
             if (tState == null)
             {
                 throw new System.ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
@@ -191,7 +191,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         {
             // Because the copy starts from a new instance, fields that are null here stay null in
             // the copy.
-            JalvavanInterfaceKitTestState newCopy = new JalvavanInterfaceKitTestState();
+            PhidgetInterfaceKitTestState newCopy = new PhidgetInterfaceKitTestState();
             if ((this.Inputs != null))
             {
                 newCopy.Inputs = new bool[Inputs.GetLength(0)];
@@ -212,7 +212,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         }
         
         /// <summary>
-        /// Manually Serializes the JalvavanInterfaceKitTestState class.
+        /// Manually Serializes the PhidgetInterfaceKitTestState class.
         /// </summary>
         /// <param name="writer">Writer to serialize to</param>
         public virtual void Serialize(System.IO.BinaryWriter writer)
@@ -278,7 +278,7 @@ namespace Jalvavans.Robotics.Services.JalvavanInterfaceKitTest.Proxy
         }
         
         /// <summary>
-        /// Manually Deserializes the JalvavanInterfaceKitTestState class.
+        /// Manually Deserializes the PhidgetInterfaceKitTestState class.
         /// </summary>
         /// <param name="reader">Reader to deserialize from</param>
         public virtual object Deserialize(System.IO.BinaryReader reader)

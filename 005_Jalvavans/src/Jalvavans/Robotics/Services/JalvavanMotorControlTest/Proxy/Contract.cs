@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetMotorControlTest.Proxy
 {
     using System;
     using System.Collections.Generic;
@@ -6,14 +6,12 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
     using Microsoft.Dss.Core.DsspHttp;
     using xml = System.Xml;
     using System.Xml.Serialization;
-    using pxservice = Jalvavans.Robotics.Services.ObsaRia.Proxy;
     using W3C.Soap;
-    using pn = Jalvavans.Robotics.Services.JalvavanMotorControlTest;
 	using Microsoft.Dss.Services.ContractModel;
 	using Microsoft.Dss.Services.ContractManager;
 
 	/// <summary>
-	/// JalvavanMotorControlTest Contract Class
+	/// PhidgetMotorControlTest Contract Class
 	/// </summary>
     [XmlType(IncludeInSchema=false)]
     public sealed class Contract
@@ -21,7 +19,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// <summary>
         /// The service contract identifier
         /// </summary>
-        public const String Identifier = "http://schemas.jalvavans.com/2006/09/jalvavanmotorcontroltest.html";
+        public const String Identifier = "http://schemas.phidgets.com/2006/09/phidgetmotorcontroltest.html";
 
 		/// <summary>
 		/// Builds the contract model from every service summary found in the assembly holding this

@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetMotorControlTest.Proxy
 {
     using Microsoft.Ccr.Core;
     using Microsoft.Dss.Core.Attributes;
@@ -6,17 +6,15 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
     using Microsoft.Dss.ServiceModel.Dssp;
     using xml = System.Xml;
     using System.Xml.Serialization;
-    using pxservice = Jalvavans.Robotics.Services.ObsaRia.Proxy;
     using W3C.Soap;
-    using pn = Jalvavans.Robotics.Services.JalvavanMotorControlTest;
 
 
     /// <summary>
-    /// JalvavanMotorControlTestOperations Port
+    /// PhidgetMotorControlTestOperations Port
     /// </summary>
     [ServicePort()]
     [XmlType(IncludeInSchema=false)]
-    public class JalvavanMotorControlTestOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, Get, Replace, HttpGet, HttpPost>
+    public class PhidgetMotorControlTestOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, Get, Replace, HttpGet, HttpPost>
     {
         #region Base partner service operations
 
@@ -130,8 +128,8 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// <summary>
         /// Post an instance of Get to the DsspOperation port 
         /// </summary>
-        /// <returns>A response port for a message of type JalvavanMotorControlTestState</returns>
-        public virtual PortSet<JalvavanMotorControlTestState, Fault> Get()
+        /// <returns>A response port for a message of type PhidgetMotorControlTestState</returns>
+        public virtual PortSet<PhidgetMotorControlTestState, Fault> Get()
         {
             // The answer is a state instance of this proxy type, not the service's own type, so
             // callers depend only on this assembly.
@@ -143,8 +141,8 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// <summary>
         /// Post an instance of Get to the DsspOperation port 
         /// </summary>
-        /// <returns>A response port for a message of type JalvavanMotorControlTestState</returns>
-        public virtual PortSet<JalvavanMotorControlTestState, Fault> Get(GetRequestType body)
+        /// <returns>A response port for a message of type PhidgetMotorControlTestState</returns>
+        public virtual PortSet<PhidgetMotorControlTestState, Fault> Get(GetRequestType body)
         {
             Get operation = new Get();
             operation.Body = body == null ? new GetRequestType() : body;
@@ -159,7 +157,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         {
             // With no argument this sends a freshly constructed state, which resets all three
             // fields to their defaults: zero power, false input and null status.
-            JalvavanMotorControlTestState body = new JalvavanMotorControlTestState();
+            PhidgetMotorControlTestState body = new PhidgetMotorControlTestState();
             Replace operation = new Replace(body);
             base.Post(operation);
             return operation.ResponsePort;
@@ -168,12 +166,12 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// Post an instance of Replace to the DsspOperation port 
         /// </summary>
         /// <returns>A response port for a message of type DefaultReplaceResponseType</returns>
-        public virtual PortSet<DefaultReplaceResponseType, Fault> Replace(JalvavanMotorControlTestState body)
+        public virtual PortSet<DefaultReplaceResponseType, Fault> Replace(PhidgetMotorControlTestState body)
         {
             Replace operation = new Replace();
             // A null body is swapped for a default state, which also resets the service's state
             // rather than leaving it unchanged.
-            operation.Body = body == null ? new JalvavanMotorControlTestState() : body;
+            operation.Body = body == null ? new PhidgetMotorControlTestState() : body;
             base.Post(operation);
             return operation.ResponsePort;
         }
@@ -183,10 +181,10 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
 
 
     /// <summary>
-    /// Get Operation of type Microsoft.Dss.ServiceModel.Dssp.GetRequestType. The response port is PortSet&lt;JalvavanMotorControlTestState,Fault&gt;.
+    /// Get Operation of type Microsoft.Dss.ServiceModel.Dssp.GetRequestType. The response port is PortSet&lt;PhidgetMotorControlTestState,Fault&gt;.
     /// </summary>
     [XmlType(IncludeInSchema=false)]
-    public class Get : Get<GetRequestType, PortSet<JalvavanMotorControlTestState, Fault>>
+    public class Get : Get<GetRequestType, PortSet<PhidgetMotorControlTestState, Fault>>
     {
         /// <summary>
         /// Default constructor
@@ -205,16 +203,16 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// <summary>
         /// Initialization constructor
         /// </summary>
-        public Get(GetRequestType body, PortSet<JalvavanMotorControlTestState, Fault> responsePort) : 
+        public Get(GetRequestType body, PortSet<PhidgetMotorControlTestState, Fault> responsePort) : 
                 base(body, responsePort)
         {
         }
     }
     /// <summary>
-    /// Replace Operation of type JalvavanMotorControlTestState. The response port is PortSet&lt;DefaultReplaceResponseType,Fault&gt;.
+    /// Replace Operation of type PhidgetMotorControlTestState. The response port is PortSet&lt;DefaultReplaceResponseType,Fault&gt;.
     /// </summary>
     [XmlType(IncludeInSchema=false)]
-    public class Replace : Replace<JalvavanMotorControlTestState, PortSet<DefaultReplaceResponseType, Fault>>
+    public class Replace : Replace<PhidgetMotorControlTestState, PortSet<DefaultReplaceResponseType, Fault>>
     {
         /// <summary>
         /// Default constructor
@@ -226,14 +224,14 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         /// <summary>
         /// Initialization constructor
         /// </summary>
-        public Replace(JalvavanMotorControlTestState body) : 
+        public Replace(PhidgetMotorControlTestState body) : 
                 base(body)
         {
         }
         /// <summary>
         /// Initialization constructor
         /// </summary>
-        public Replace(JalvavanMotorControlTestState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : 
+        public Replace(PhidgetMotorControlTestState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : 
                 base(body, responsePort)
         {
         }

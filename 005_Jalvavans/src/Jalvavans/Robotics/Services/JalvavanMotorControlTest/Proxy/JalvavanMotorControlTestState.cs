@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetMotorControlTest.Proxy
 {
     using System;
     using Microsoft.Dss.Core;
@@ -8,11 +8,11 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
     using W3C.Soap;
 
 	/// <summary>
-	/// JalvavanMotorControlTestState State
+	/// PhidgetMotorControlTestState State
 	/// </summary>
 	[DataContract()]
-    [XmlRoot("JalvavanMotorControlTestState", Namespace="http://schemas.jalvavans.com/2006/09/jalvavanmotorcontroltest.html")]
-    public class JalvavanMotorControlTestState : ICloneable, IDssSerializable
+    [XmlRoot("PhidgetMotorControlTestState", Namespace="http://schemas.phidgets.com/2006/09/phidgetmotorcontroltest.html")]
+    public class PhidgetMotorControlTestState : ICloneable, IDssSerializable
     {
         #region fields
 
@@ -64,7 +64,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         {
             // CopyTo accepts only this type or a subclass; any other target, including null,
             // throws ArgumentException.
-            JalvavanMotorControlTestState targetCast = target as JalvavanMotorControlTestState;
+            PhidgetMotorControlTestState targetCast = target as PhidgetMotorControlTestState;
             if(targetCast == null)
                 throw new ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
             // All fields are value types or strings, so these assignments leave no shared mutable
@@ -81,7 +81,7 @@ namespace Jalvavans.Robotics.Services.JalvavanMotorControlTest.Proxy
         {
             // Clone builds the base type even when called on a subclass, so subclass fields are
             // not carried over.
-            JalvavanMotorControlTestState target = new JalvavanMotorControlTestState();
+            PhidgetMotorControlTestState target = new PhidgetMotorControlTestState();
             target.CurrentPower0 = this.CurrentPower0;
             target.Input0 = this.Input0;
             target.Status = this.Status;

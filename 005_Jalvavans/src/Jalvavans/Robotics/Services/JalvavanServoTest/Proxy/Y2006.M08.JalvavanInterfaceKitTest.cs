@@ -2,16 +2,16 @@ using Microsoft.Ccr.Core;
 using Microsoft.Dss.Core.Attributes;
 using Microsoft.Dss.ServiceModel.Dssp;
 using S=W3C.Soap;
-using JalvavanServoBoards = Jalvavans.Robotics.Services.JalvavanServoBoards.Proxy;
+using servoboards = Phidgets.Robotics.Services.PhidgetServoBoards.Proxy;
 using Microsoft.Dss.Core.DsspHttp;
-namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetServoTest.Proxy
 {
     /// <summary>
-    /// JalvavanServoTestOperations Portset
+    /// PhidgetServoTestOperations Portset
     /// </summary>
     [ServicePort()]
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class JalvavanServoTestOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, Get, Replace, HttpGet, HttpPost>
+    public class PhidgetServoTestOperations : PortSet<DsspDefaultLookup, DsspDefaultDrop, Get, Replace, HttpGet, HttpPost>
     {
         /// <summary>
         /// Implementation of DsspDefaultLookup Operation
@@ -64,7 +64,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Implementation of Get Operation
         /// </summary>
-        public virtual PortSet<JalvavanServoBoards.ServoDeviceInfo, S.Fault> Get()
+        public virtual PortSet<servoboards.ServoDeviceInfo, S.Fault> Get()
         {
             GetRequestType body = new GetRequestType();
             Get op = new Get(body);
@@ -74,7 +74,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Implementation of Get Operation
         /// </summary>
-        public virtual PortSet<JalvavanServoBoards.ServoDeviceInfo, S.Fault> Get(GetRequestType body)
+        public virtual PortSet<servoboards.ServoDeviceInfo, S.Fault> Get(GetRequestType body)
         {
             Get op = new Get();
             // A null body is swapped for a default GetRequestType. The response port then yields
@@ -91,7 +91,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         {
             // With no argument, the service state is replaced with a freshly constructed
             // ServoDeviceInfo.
-            JalvavanServoBoards.ServoDeviceInfo body = new JalvavanServoBoards.ServoDeviceInfo();
+            servoboards.ServoDeviceInfo body = new servoboards.ServoDeviceInfo();
             Replace op = new Replace(body);
             this.Post(op);
             return op.ResponsePort;
@@ -99,12 +99,12 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Implementation of Replace Operation
         /// </summary>
-        public virtual PortSet<DefaultReplaceResponseType, S.Fault> Replace(JalvavanServoBoards.ServoDeviceInfo body)
+        public virtual PortSet<DefaultReplaceResponseType, S.Fault> Replace(servoboards.ServoDeviceInfo body)
         {
             Replace op = new Replace();
             // Passing null gives the same result as the parameterless Replace: the state is
             // overwritten with a default ServoDeviceInfo and is not left unchanged.
-            op.Body = body ?? new JalvavanServoBoards.ServoDeviceInfo();
+            op.Body = body ?? new servoboards.ServoDeviceInfo();
             this.Post(op);
             return op.ResponsePort;
         }
@@ -160,7 +160,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
     /// Gets the current service state
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Get : Get<GetRequestType, PortSet<JalvavanServoBoards.ServoDeviceInfo, S.Fault>>
+    public class Get : Get<GetRequestType, PortSet<servoboards.ServoDeviceInfo, S.Fault>>
     {
         
         /// <summary>
@@ -181,7 +181,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Get Constructor, taking an initial parameters and a response port
         /// </summary>
-        public Get(GetRequestType body, PortSet<JalvavanServoBoards.ServoDeviceInfo, S.Fault> responsePort) : 
+        public Get(GetRequestType body, PortSet<servoboards.ServoDeviceInfo, S.Fault> responsePort) : 
                 base(body, responsePort)
         {
         }
@@ -191,7 +191,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
     /// Replaces the current service state.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
-    public class Replace : Replace<JalvavanServoBoards.ServoDeviceInfo, PortSet<DefaultReplaceResponseType, S.Fault>>
+    public class Replace : Replace<servoboards.ServoDeviceInfo, PortSet<DefaultReplaceResponseType, S.Fault>>
     {
         
         /// <summary>
@@ -204,7 +204,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Replace Constructor, taking an initial parameters
         /// </summary>
-        public Replace(JalvavanServoBoards.ServoDeviceInfo body) : 
+        public Replace(servoboards.ServoDeviceInfo body) : 
                 base(body)
         {
         }
@@ -212,7 +212,7 @@ namespace Jalvavans.Robotics.Services.JalvavanServoTest.Proxy
         /// <summary>
         /// Replace Constructor, taking an initial parameters and a response port
         /// </summary>
-        public Replace(JalvavanServoBoards.ServoDeviceInfo body, PortSet<DefaultReplaceResponseType, S.Fault> responsePort) : 
+        public Replace(servoboards.ServoDeviceInfo body, PortSet<DefaultReplaceResponseType, S.Fault> responsePort) : 
                 base(body, responsePort)
         {
         }

@@ -1,16 +1,15 @@
-namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetTextLCDTest.Proxy
 {
     using System;
     using System.Collections.Generic;
     using Microsoft.Dss.Core.Attributes;
     using xml = System.Xml;
     using System.Xml.Serialization;
-    using pxservice = Jalvavans.Robotics.Services.ObsaRia.Proxy;
 	using Microsoft.Dss.Services.ContractModel;
 	using Microsoft.Dss.Services.ContractManager;
 
 	/// <summary>
-	/// JalvavanTextLCDTest Contract Class
+	/// PhidgetTextLCDTest Contract Class
 	/// </summary>
     [XmlType(IncludeInSchema=false)]
     public sealed class Contract
@@ -18,7 +17,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
         /// <summary>
         /// The service contract identifier
         /// </summary>
-        public const String Identifier = "http://schemas.jalvavans.com/2006/09/jalvavantextlcdtest.html";
+        public const String Identifier = "http://schemas.phidgets.com/2006/09/phidgettextlcdtest.html";
 
 		/// <summary>
 		/// Loads every service summary in the assembly holding this type, so contracts compiled

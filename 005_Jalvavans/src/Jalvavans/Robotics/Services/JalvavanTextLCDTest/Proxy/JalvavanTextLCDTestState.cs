@@ -1,4 +1,4 @@
-namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
+namespace Phidgets.Robotics.Services.PhidgetTextLCDTest.Proxy
 {
     using System;
     using Microsoft.Dss.Core;
@@ -8,11 +8,11 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
     using W3C.Soap;
 
 	/// <summary>
-	/// JalvavanTextLCDTestState State
+	/// PhidgetTextLCDTestState State
 	/// </summary>
 	[DataContract()]
-    [XmlRoot("JalvavanTextLCDTestState", Namespace="http://schemas.jalvavans.com/2006/09/jalvavantextlcdtest.html")]
-    public class JalvavanTextLCDTestState : ICloneable, IDssSerializable
+    [XmlRoot("PhidgetTextLCDTestState", Namespace="http://schemas.phidgets.com/2006/09/phidgettextlcdtest.html")]
+    public class PhidgetTextLCDTestState : ICloneable, IDssSerializable
     {
         #region fields
 
@@ -42,7 +42,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
         {
             // Only this type or a subclass is accepted; a null or other-typed target throws
             // ArgumentException.
-            JalvavanTextLCDTestState targetCast = target as JalvavanTextLCDTestState;
+            PhidgetTextLCDTestState targetCast = target as PhidgetTextLCDTestState;
             if(targetCast == null)
                 throw new ArgumentException("CopyTo({0}) requires type {0}", this.GetType().FullName);
             targetCast.Attached = this.Attached;
@@ -54,7 +54,7 @@ namespace Jalvavans.Robotics.Services.JalvavanTextLCDTest.Proxy
         public virtual object Clone()
         {
             // Always builds the base type, so a subclass's extra fields are not cloned.
-            JalvavanTextLCDTestState target = new JalvavanTextLCDTestState();
+            PhidgetTextLCDTestState target = new PhidgetTextLCDTestState();
             target.Attached = this.Attached;
             return target;
         }
