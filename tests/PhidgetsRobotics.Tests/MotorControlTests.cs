@@ -1,0 +1,228 @@
+using System.Collections.Generic;
+using System.Threading;
+using Microsoft.Ccr.Core;
+using Microsoft.Dss.ServiceModel.Dssp;
+using Phidgets;
+using W3C.Soap;
+using Xunit;
+using proxy = Phidgets.Robotics.Services.PhidgetMotorControlBoards.Proxy;
+using contact = Microsoft.Robotics.Services.ContactSensor.Proxy;
+using motor = Microsoft.Robotics.Services.Motor.Proxy;
+
+namespace PhidgetsRobotics.Tests
+{
+    public class MotorControlTests
+    {
+        const string Boards = "http://schemas.phidgets.com/2006/08/phidgetmotorcontrolboards.html";
+        const string Page = "http://schemas.phidgets.com/2006/09/phidgetmotorcontroltest.html";
+        const string Channel = "http://schemas.phidgets.com/2006/08/phidgetmotor.html";
+        const string DigitalInput = "http://schemas.phidgets.com/2006/08/phidgetdigitalinput.html";
+
+        static proxy.PhidgetMotorControlBoardsOperations Subscribe(proxy.PhidgetMotorControlBoardsOperations port, long? serial, int[] motors, int[] inputs)
+        {
+            proxy.PhidgetMotorControlBoardsOperations notify = new proxy.PhidgetMotorControlBoardsOperations();
+            proxy.SelectiveSubscribeRequestType request = new proxy.SelectiveSubscribeRequestType();
+            request.SerialNumber = serial;
+            request.Attach = true;
+            request.Motors = new List<int>(motors);
+            request.Inputs = new List<int>(inputs);
+            Host.Result(port.SelectiveSubscribe(request, notify));
+            return notify;
+        }
+
+        static proxy.State State(proxy.PhidgetMotorControlBoardsOperations port)
+        {
+            proxy.Get get = new proxy.Get(new GetRequestType());
+            port.Post(get);
+            return Host.Result(get.ResponsePort);
+        }
+
+        static object SetMotor(proxy.PhidgetMotorControlBoardsOperations port, long? serial, int index, double velocity)
+        {
+            proxy.SetMotorRequestType set = new proxy.SetMotorRequestType();
+            set.SerialNumber = serial;
+            set.Index = index;
+            set.Velocity = velocity;
+            return Host.Answer(port.SetMotor(set));
+        }
+
+        [Fact]
+        public void SelectiveSubscribeOpensBoardAndReportsAttach()
+        {
+            using (Host host = new Host())
+            {
+                proxy.PhidgetMotorControlBoardsOperations port = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Create(Boards));
+                proxy.PhidgetMotorControlBoardsOperations notify = Subscribe(port, null, new int[0], new int[0]);
+
+                proxy.Attach attach = Host.Next<proxy.Attach>(notify);
+                Assert.Equal(60001, attach.Body.Device.SerialNumber);
+
+                proxy.MotorControlDeviceInfo device = State(port).Devices[0];
+                Assert.Equal(2, device.Motors.Length);
+                Assert.Equal(4, device.Inputs.Length);
+                Assert.Contains("<SerialNumber>60001</SerialNumber>", host.Get("/phidgetmotorcontrolboards"));
+            }
+        }
+
+        [Fact]
+        public void SetMotorAndInputsReachTheirTopicSubscribers()
+        {
+            using (Host host = new Host())
+            {
+                proxy.PhidgetMotorControlBoardsOperations port = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Create(Boards));
+                proxy.PhidgetMotorControlBoardsOperations bySerial = Subscribe(port, 60001, new int[] { 1 }, new int[0]);
+                proxy.PhidgetMotorControlBoardsOperations anyBoard = Subscribe(port, null, new int[] { 0 }, new int[] { 3 });
+                Host.Next<proxy.Attach>(bySerial);
+
+                Assert.IsType<DefaultUpdateResponseType>(SetMotor(port, null, 1, 30));
+                Assert.Equal(30, Host.Board<MotorControl>().motors[1].Velocity);
+                proxy.MotorChange change = Host.Next<proxy.MotorChange>(bySerial);
+                Assert.Equal(1, change.Body.Index);
+                Assert.Equal(30, change.Body.CurrentVelocity);
+
+                Host.Board<MotorControl>().SimulateInput(3, true);
+                proxy.InputChange input = Host.Next<proxy.InputChange>(anyBoard);
+                Assert.Equal(3, input.Body.Index);
+                Assert.True(input.Body.State);
+                Assert.Equal(0, ((Port<proxy.MotorChange>)anyBoard).ItemCount);
+                SetMotor(port, 60001, 1, -10);
+                Assert.Equal(-10, Host.Next<proxy.MotorChange>(bySerial).Body.CurrentVelocity);
+                Assert.Equal(0, ((Port<proxy.InputChange>)bySerial).ItemCount);
+
+                proxy.MotorControlDeviceInfo device = State(port).Devices[0];
+                Assert.Equal(-10, device.Motors[1].CurrentVelocity);
+                Assert.Equal(-10, device.Motors[1].TargetVelocity);
+                Assert.True(device.Inputs[3].State);
+            }
+        }
+
+        [Fact]
+        public void SetMotorFaultsWithoutASingleBoardAndIgnoresUnknownTargets()
+        {
+            using (Host host = new Host())
+            {
+                proxy.PhidgetMotorControlBoardsOperations port = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Create(Boards));
+                Assert.IsType<Fault>(SetMotor(port, null, 0, 10));
+
+                WaitAttach(Subscribe(port, null, new int[0], new int[0]));
+                MotorControl first = Host.Board<MotorControl>();
+                Assert.IsType<DefaultUpdateResponseType>(SetMotor(port, null, 2, 10));
+                Assert.IsType<DefaultUpdateResponseType>(SetMotor(port, 99999, 0, 10));
+                Assert.Equal(0, first.motors[0].Velocity);
+
+                WaitAttach(Subscribe(port, 60002, new int[0], new int[0]));
+                Assert.IsType<Fault>(SetMotor(port, null, 0, 10));
+                Assert.IsType<DefaultUpdateResponseType>(SetMotor(port, 60002, 0, 10));
+                Assert.Equal(10, Host.Board<MotorControl>().motors[0].Velocity);
+                Assert.Equal(0, first.motors[0].Velocity);
+            }
+        }
+
+        static void WaitAttach(proxy.PhidgetMotorControlBoardsOperations notify) { Host.Next<proxy.Attach>(notify); }
+
+        [Fact]
+        public void TestPageShowsAndMovesMotorZero()
+        {
+            using (Host host = new Host())
+            {
+                host.Create(Page);
+                Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">Attached<"), "page attached");
+                host.Post("/phidgetmotorcontroltest", "operation=move&motion=50");
+                MotorControl board = Host.Board<MotorControl>();
+                Assert.Equal(50, board.motors[0].Velocity);
+                Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">50<"), "page power 50");
+
+                board.motors[1].Velocity = 20;
+                board.SimulateInput(0, true);
+                Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">true<"), "page input 0");
+                Assert.Contains(">50<", host.Get("/phidgetmotorcontroltest"));
+            }
+        }
+
+        [Fact]
+        public void ChannelSetsScaledPowerAndReportsIt()
+        {
+            using (Host host = new Host())
+            {
+                motor.MotorState configured = new motor.MotorState();
+                configured.HardwareIdentifier = 6000101;
+                configured.PowerScalingFactor = 40;
+                motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel, Host.StateFile(configured)));
+                proxy.PhidgetMotorControlBoardsOperations boards = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards");
+                Host.Until(() => State(boards).Devices.Length == 1, "board in state");
+
+                motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
+                power.TargetPower = 0.5;
+                motor.SetMotorPower set = new motor.SetMotorPower(power);
+                port.Post(set);
+                Host.Result(set.ResponsePort);
+                MotorControl board = Host.Board<MotorControl>();
+                Host.Until(() => board.motors[1].Velocity == 20, "motor 1 at velocity 20");
+                Assert.Equal(0, board.motors[0].Velocity);
+                Host.Until(() => Get(port).CurrentPower == 0.5, "current power 0.5");
+            }
+        }
+
+        static motor.MotorState Get(motor.MotorOperations port)
+        {
+            motor.Get get = new motor.Get(new GetRequestType());
+            port.Post(get);
+            return Host.Result(get.ResponsePort);
+        }
+
+        [Fact]
+        public void ChannelReplaceConfiguresOnceThenFaults()
+        {
+            using (Host host = new Host())
+            {
+                motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel));
+                motor.MotorState configured = new motor.MotorState();
+                configured.HardwareIdentifier = 6000100;
+                configured.PowerScalingFactor = 100;
+                motor.Replace replace = new motor.Replace(configured);
+                port.Post(replace);
+                Host.Result(replace.ResponsePort);
+
+                Host.Board<MotorControl>().motors[0].Velocity = 50;
+                Host.Until(() => Get(port).CurrentPower == 0.5, "configured channel reads the board");
+
+                replace = new motor.Replace(new motor.MotorState());
+                port.Post(replace);
+                Fault fault = Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
+                Assert.Contains("InvalidOperationException", fault.Reason);
+            }
+        }
+
+        [Fact]
+        public void ContactSensorOnMotorControlInputReportsPresses()
+        {
+            using (Host host = new Host())
+            {
+                contact.ContactSensorArrayState configured = new contact.ContactSensorArrayState();
+                contact.ContactSensor sensor = new contact.ContactSensor();
+                sensor.HardwareIdentifier = 6000103;
+                configured.Sensors = new List<contact.ContactSensor> { sensor };
+                contact.ContactSensorArrayOperations port = host.Connect<contact.ContactSensorArrayOperations>(host.Create(DigitalInput, Host.StateFile(configured)));
+                contact.ContactSensorArrayOperations notify = new contact.ContactSensorArrayOperations();
+                contact.Subscribe subscribe = new contact.Subscribe(new SubscribeRequestType());
+                subscribe.NotificationPort = notify;
+                port.Post(subscribe);
+                Host.Result(subscribe.ResponsePort);
+                Assert.False(Host.Next<contact.Update>(notify).Body.Pressed);
+
+                MotorControl board = Host.Board<MotorControl>();
+                board.SimulateInput(2, true);
+                Thread.Sleep(300);
+                Assert.Equal(0, ((Port<contact.Update>)notify).ItemCount);
+                board.SimulateInput(3, true);
+                contact.Update press = Host.Next<contact.Update>(notify);
+                Assert.Equal(6000103, press.Body.HardwareIdentifier);
+                Assert.True(press.Body.Pressed);
+
+                contact.Get get = new contact.Get(new GetRequestType());
+                port.Post(get);
+                Assert.True(Host.Result(get.ResponsePort).Sensors[0].Pressed);
+            }
+        }
+    }
+}
