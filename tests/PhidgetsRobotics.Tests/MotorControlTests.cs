@@ -88,6 +88,11 @@ namespace PhidgetsRobotics.Tests
                 SetMotor(port, 60001, 1, -10);
                 Assert.Equal(-10, Host.Next<proxy.MotorChange>(bySerial).Body.CurrentVelocity);
                 Assert.Equal(0, ((Port<proxy.InputChange>)bySerial).ItemCount);
+                proxy.SetMotorRequestType accelerate = new proxy.SetMotorRequestType();
+                accelerate.Index = 1;
+                accelerate.Acceleration = 5;
+                Assert.IsType<DefaultUpdateResponseType>(Host.Answer(port.SetMotor(accelerate)));
+                Assert.Equal(5, Host.Board<MotorControl>().motors[1].Acceleration);
 
                 proxy.MotorControlDeviceInfo device = State(port).Devices[0];
                 Assert.Equal(-10, device.Motors[1].CurrentVelocity);

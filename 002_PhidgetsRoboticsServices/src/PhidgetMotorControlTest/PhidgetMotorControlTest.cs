@@ -92,7 +92,7 @@ namespace Phidgets.Robotics.Services.PhidgetMotorControlTest
             // Serial number left without a value in the subscribe request.
             sel.SerialNumber = new Nullable<long>();
             // Motors 0 and 1 and inputs 0 to 3 are requested, though the handlers only keep motor
-            // velocity and input 0.
+            // 0's velocity and input 0.
             sel.Motors = new List<int>();
             sel.Motors.Add(0);
             sel.Motors.Add(1);

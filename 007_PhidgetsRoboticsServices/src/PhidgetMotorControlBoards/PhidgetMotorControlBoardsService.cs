@@ -328,7 +328,6 @@ namespace Phidgets.Robotics.Services.PhidgetMotorControlBoards
                 return;
             // The target is kept in the state; the board reports the velocity it reaches through
             // its velocity change event.
-            device.Motors[index].TargetVelocity = setMotorRequest.Body.Velocity;
             if (setMotorRequest.Body.Acceleration.HasValue)
             {
                 device.Motors[index].Acceleration = setMotorRequest.Body.Acceleration;
@@ -336,6 +335,7 @@ namespace Phidgets.Robotics.Services.PhidgetMotorControlBoards
             }
             if (setMotorRequest.Body.Velocity.HasValue)
             {
+                device.Motors[index].TargetVelocity = setMotorRequest.Body.Velocity;
                 board.motors[index].Velocity = setMotorRequest.Body.Velocity.Value;
             }
         }

@@ -490,7 +490,11 @@ namespace Phidgets.Robotics.Services.PhidgetTextLCDBoards.Proxy
         {
         }
     }
-    [XmlType(IncludeInSchema = false)]
+    
+    /// <summary>
+    /// SetContrast Operation
+    /// </summary>
+    [System.Xml.Serialization.XmlType(IncludeInSchema=false)]
     public class SetContrast : Microsoft.Dss.ServiceModel.Dssp.Update<SetContrastRequestType, PortSet<DefaultUpdateResponseType, Fault>>
     {
         public SetContrast()
