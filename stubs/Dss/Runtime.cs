@@ -310,11 +310,14 @@ namespace Microsoft.Dss.Hosting
 
         // ---------------------------------------------------------------- crossing proxy -> service
 
-        /// <summary>Every message posted on a sub-port of the proxy port set crosses to the target service.</summary>
+        /// <summary>
+        /// Every message posted on a sub-port of the proxy port set crosses to the target service, one at a
+        /// time (one exclusive group), so the messages reach the service in the order they were posted.
+        /// </summary>
         internal void Join(IPortSet proxyPort, ServiceContext target)
         {
-            foreach (IPort port in proxyPort.Ports)
-                Arbiter.Activate(Receiver(port, true, delegate(object message) { Cross(message, target); }));
+            ReceiverTask[] receivers = proxyPort.Ports.Select(port => Receiver(port, true, delegate(object message) { Cross(message, target); })).ToArray();
+            Arbiter.Activate(Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(receivers), new ConcurrentReceiverGroup()));
         }
 
         void Cross(object message, ServiceContext target)
@@ -361,8 +364,10 @@ namespace Microsoft.Dss.Hosting
                 IPort replyTo = source.ResponsePort;
                 IPortSet responses = operation.ResponsePort as IPortSet;
                 if (responses != null && replyTo != null)
-                    foreach (IPort port in responses.Ports)
-                        Arbiter.Activate(Receiver(port, false, delegate(object response) { Reply(replyTo, TransformBase.ToProxy(response)); }));
+                    Arbiter.Activate(new Choice(delegate(Choice choice)
+                    {
+                        return responses.Ports.Select(port => Receiver(port, false, delegate(object response) { Reply(replyTo, TransformBase.ToProxy(response)); }, choice)).ToArray();
+                    }));
                 target.MainPort.PostUnknownType(operation);
             }
             catch (Exception e)
@@ -408,15 +413,16 @@ namespace Microsoft.Dss.Hosting
 
         // ---------------------------------------------------------------- receivers made from untyped ports
 
-        static ReceiverTask Receiver(IPort port, bool persist, Action<object> handler)
+        /// <summary>A receiver on an untyped port; with a choice, one branch of that choice.</summary>
+        static ReceiverTask Receiver(IPort port, bool persist, Action<object> handler, Choice choice = null)
         {
             MethodInfo make = typeof(ServiceRuntime).GetMethod("MakeReceiver", BindingFlags.Static | BindingFlags.NonPublic).MakeGenericMethod(ItemType(port));
-            return (ReceiverTask)make.Invoke(null, new object[] { port, persist, handler });
+            return (ReceiverTask)make.Invoke(null, new object[] { port, persist, handler, choice });
         }
 
-        static ReceiverTask MakeReceiver<T>(Port<T> port, bool persist, Action<object> handler)
+        static ReceiverTask MakeReceiver<T>(Port<T> port, bool persist, Action<object> handler, Choice choice)
         {
-            return Arbiter.Receive<T>(persist, port, delegate(T item) { handler(item); });
+            return new Receiver<T>(persist, port, delegate(T item) { handler(item); }, null, choice);
         }
 
         static ReceiverTask MakeIteratorReceiver<T>(Port<T> port, Func<object, IEnumerator<ITask>> handler)

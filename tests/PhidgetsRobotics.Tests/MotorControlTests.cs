@@ -168,6 +168,36 @@ namespace PhidgetsRobotics.Tests
             }
         }
 
+        [Fact]
+        public void ChannelCommandsPostedWithoutWaitingReachTheBoardInOrder()
+        {
+            using (Host host = new Host())
+            {
+                motor.MotorState configured = new motor.MotorState();
+                configured.HardwareIdentifier = 6000100;
+                configured.PowerScalingFactor = 100;
+                motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel, Host.StateFile(configured)));
+                proxy.PhidgetMotorControlBoardsOperations boards = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards");
+                proxy.PhidgetMotorControlBoardsOperations notify = Subscribe(boards, 60001, new int[] { 0 }, new int[0]);
+                Host.Until(() => State(boards).Devices.Length == 1, "board in state");
+
+                // As many pool threads as a large machine has, so that messages handled side by side would overtake each other.
+                System.Threading.ThreadPool.SetMinThreads(32, 32);
+                motor.SetMotorPower set = null;
+                for (int velocity = 1; velocity <= 30; velocity++)
+                {
+                    motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
+                    power.TargetPower = velocity / 100.0;
+                    set = new motor.SetMotorPower(power);
+                    port.Post(set);
+                }
+                Host.Result(set.ResponsePort);
+                for (int velocity = 1; velocity <= 30; velocity++)
+                    Assert.Equal(velocity, Host.Next<proxy.MotorChange>(notify).Body.CurrentVelocity);
+                Assert.Equal(30, Host.Board<MotorControl>().motors[0].Velocity);
+            }
+        }
+
         static motor.MotorState Get(motor.MotorOperations port)
         {
             motor.Get get = new motor.Get(new GetRequestType());
