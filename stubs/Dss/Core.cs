@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
+using System.Xml.Serialization;
 using Microsoft.Ccr.Core;
 using W3C.Soap;
 
@@ -142,27 +143,50 @@ namespace Microsoft.Dss.Core.Transforms
             lock (sourceTransforms) sourceTransforms[sourceType] = transform;
         }
 
-        /// <summary>Proxy object to service object; unchanged when no transform is registered.</summary>
+        /// <summary>Proxy object to service object; a copy when no transform is registered.</summary>
         internal static object ToService(object value)
         {
             return Apply(proxyTransforms, value);
         }
 
-        /// <summary>Service object to proxy object; unchanged when no transform is registered.</summary>
+        /// <summary>Service object to proxy object; a copy when no transform is registered.</summary>
         internal static object ToProxy(object value)
         {
             return Apply(sourceTransforms, value);
         }
 
+        /// <summary>
+        /// A service object as it is now: a copy where no source transform will make a new object from it
+        /// later, so a notification keeps the value it was submitted with.
+        /// </summary>
+        internal static object Snapshot(object value)
+        {
+            return value == null || Find(sourceTransforms, value) != null ? value : Copy(value);
+        }
+
         static object Apply(Dictionary<Type, Transform> table, object value)
         {
             if (value == null) return null;
+            Transform transform = Find(table, value);
+            return transform == null ? Copy(value) : transform(value);
+        }
+
+        static Transform Find(Dictionary<Type, Transform> table, object value)
+        {
             Transform transform;
             lock (table)
             {
-                if (!table.TryGetValue(value.GetType(), out transform)) return value;
+                return table.TryGetValue(value.GetType(), out transform) ? transform : null;
             }
-            return transform(value);
+        }
+
+        /// <summary>The host hands the other side its own copy of a body: an XML serializer round trip.</summary>
+        static object Copy(object value)
+        {
+            XmlSerializer serializer = new XmlSerializer(value.GetType());
+            StringWriter text = new StringWriter();
+            serializer.Serialize(text, value);
+            return serializer.Deserialize(new StringReader(text.ToString()));
         }
     }
 }

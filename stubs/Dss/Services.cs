@@ -52,7 +52,7 @@ namespace Microsoft.Dss.Services.SubscriptionManager
     /// </summary>
     public class Submit
     {
-        public Submit(object body, string action) { Body = body; Action = action; }
+        public Submit(object body, string action) { Body = Microsoft.Dss.Core.Transforms.TransformBase.Snapshot(body); Action = action; }
         public Submit(object body, string action, string filter) : this(body, action) { Filter = filter; }
         public Submit(string subscriber, string action, object body, object options) : this(body, action) { Subscriber = subscriber; }
         public object Body;

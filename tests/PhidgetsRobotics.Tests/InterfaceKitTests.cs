@@ -300,6 +300,14 @@ namespace PhidgetsRobotics.Tests
                 Kit(20001).SimulateInput(3, true);
                 Kit(20002).SimulateInput(4, true);
                 Assert.Equal(4, Host.Next<contact.Update>(notify).Body.HardwareIdentifier);
+
+                // Updates and answers are the caller's own copies: a release leaves the earlier press
+                // as it was, and a changed Get answer leaves the service's state alone.
+                Kit(20001).SimulateInput(3, false);
+                Assert.False(Host.Next<contact.Update>(notify).Body.Pressed);
+                Assert.True(pressed.Body.Pressed);
+                Sensors(port).Sensors[0].Pressed = true;
+                Assert.False(Sensors(port).Sensors[0].Pressed);
             }
         }
 
