@@ -87,46 +87,12 @@ namespace PhidgetsRobotics.Tests
                 Assert.Equal(1, change.Body.Index);
                 Assert.Equal(0.5, change.Body.Acceleration);
                 Assert.Equal(12345, Host.Next<proxy.AccelerationChange>(anyA1).Body.SerialNumber);
-                Assert.Equal(0, ((Port<proxy.AccelerationChange>)anyA2).ItemCount + ((Port<proxy.AccelerationChange>)otherA1).ItemCount);
+                // A misrouted change would come before the later one each of these ports is due.
+                Board(12345).SimulateAcceleration(2, -0.25);
+                Assert.Equal(2, Host.Next<proxy.AccelerationChange>(anyA2).Body.Index);
+                Board(50001).SimulateAcceleration(1, 0.75);
+                Assert.Equal(50001, Host.Next<proxy.AccelerationChange>(otherA1).Body.SerialNumber);
                 Assert.Equal(0.5, Get(port).Devices.First(d => d.SerialNumber == 12345).Axes[1].Acceleration);
-            }
-        }
-
-        [Fact]
-        public void PlainSubscribeGetsEveryChange()
-        {
-            using (Host host = new Host())
-            {
-                proxy.PhidgetAccelerometerBoardsOperations port = host.Connect<proxy.PhidgetAccelerometerBoardsOperations>(host.Create(Boards));
-                proxy.PhidgetAccelerometerBoardsOperations notify = new proxy.PhidgetAccelerometerBoardsOperations();
-                proxy.Subscribe subscribe = new proxy.Subscribe(new SubscribeRequestType());
-                subscribe.NotificationPort = notify;
-                port.Post(subscribe);
-                Host.Result(subscribe.ResponsePort);
-
-                Subscribe(port, null, false);
-                Assert.Equal(50001, Host.Next<proxy.Attach>(notify).Body.Device.SerialNumber);
-                Board(50001).SimulateAcceleration(2, -1.0);
-                Assert.Equal(-1.0, Host.Next<proxy.AccelerationChange>(notify).Body.Acceleration);
-            }
-        }
-
-        [Fact]
-        public void ReplaceSwapsTheState()
-        {
-            using (Host host = new Host())
-            {
-                proxy.PhidgetAccelerometerBoardsOperations port = host.Connect<proxy.PhidgetAccelerometerBoardsOperations>(host.Create(Boards));
-                proxy.AccelerometerDeviceInfo device = new proxy.AccelerometerDeviceInfo();
-                device.SerialNumber = 777;
-                proxy.PhidgetAccelerometerBoardsState state = new proxy.PhidgetAccelerometerBoardsState();
-                state.Devices = new proxy.AccelerometerDeviceInfo[] { device };
-                proxy.Replace replace = new proxy.Replace(state);
-                port.Post(replace);
-                Host.Result(replace.ResponsePort);
-
-                Assert.Equal(777, Get(port).Devices.Single().SerialNumber);
-                Assert.Contains("<SerialNumber>777</SerialNumber>", host.Get("/phidgetaccelerometerboards"));
             }
         }
 

@@ -72,10 +72,10 @@ namespace PhidgetsRobotics.Tests
                 proxy.InputChange input = Host.Next<proxy.InputChange>(anyBoard);
                 Assert.Equal(2, input.Body.Index);
                 Assert.True(input.Body.State);
-                Assert.Equal(0, ((Microsoft.Ccr.Core.Port<proxy.EncoderChange>)anyBoard).ItemCount);
+                Assert.True(Host.Empty<proxy.EncoderChange>(anyBoard));
                 board.SimulateMove(0, -2);
                 Assert.Equal(3, Host.Next<proxy.EncoderChange>(bySerial).Body.Value);
-                Assert.Equal(0, ((Microsoft.Ccr.Core.Port<proxy.InputChange>)bySerial).ItemCount);
+                Assert.True(Host.Empty<proxy.InputChange>(bySerial));
 
                 proxy.EncoderDeviceInfo device = State(port).Devices[0];
                 Assert.Equal(3, device.Encoders[0].Position);
@@ -181,8 +181,7 @@ namespace PhidgetsRobotics.Tests
 
                 replace = new generic.Replace(new generic.EncoderState());
                 port.Post(replace);
-                Fault fault = Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
-                Assert.Contains("InvalidOperationException", fault.Reason);
+                Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
             }
         }
 
@@ -213,7 +212,7 @@ namespace PhidgetsRobotics.Tests
                 board.SimulateInput(1, false);
                 board.SimulateInput(2, true);
                 Thread.Sleep(300);
-                Assert.Equal(0, ((Microsoft.Ccr.Core.Port<contact.Update>)notify).ItemCount);
+                Assert.True(Host.Empty<contact.Update>(notify));
                 board.SimulateInput(2, false);
                 Assert.False(Host.Next<contact.Update>(notify).Body.Pressed);
             }

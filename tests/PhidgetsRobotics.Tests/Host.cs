@@ -84,6 +84,14 @@ namespace PhidgetsRobotics.Tests
             return result;
         }
 
+        /// <summary>Whether no message waits on the port: a marker posted now must be the next message taken.</summary>
+        public static bool Empty<T>(Port<T> port) where T : class, new()
+        {
+            T marker = new T();
+            port.Post(marker);
+            return Next(port) == marker;
+        }
+
         public static void Until(Func<bool> condition, string what)
         {
             DateTime end = DateTime.Now.AddSeconds(5);

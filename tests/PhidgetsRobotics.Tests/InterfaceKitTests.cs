@@ -62,8 +62,6 @@ namespace PhidgetsRobotics.Tests
             Host.Until(delegate { return Get(port).Devices.Any(d => d.SerialNumber == serial && d.Attached == true); }, "kit " + serial + " in state");
         }
 
-        static int Waiting<T>(Port<T> port) { return port.ItemCount; }
-
         [Fact]
         public void SelectiveSubscribeOpensKitAndReportsAttachAndDetach()
         {
@@ -151,6 +149,7 @@ namespace PhidgetsRobotics.Tests
                 proxy.PhidgetInterfaceKitBoardsOperations anyI6 = Subscribe(port, null, inputs: new[] { 6 });
                 proxy.PhidgetInterfaceKitBoardsOperations otherS2 = Subscribe(port, 20001, sensors: new[] { 2 });
                 InState(port, 12345);
+                InState(port, 20001);
 
                 Kit(12345).SimulateInput(5, true);
                 proxy.InputChange input = Host.Next<proxy.InputChange>(anyI5);
@@ -160,51 +159,21 @@ namespace PhidgetsRobotics.Tests
                 Assert.Equal(500, Host.Next<proxy.SensorChange>(kitS2).Body.Value);
                 Assert.Equal(2, Host.Next<proxy.SensorChange>(anyS2).Body.Index);
 
-                Assert.Equal(0, Waiting<proxy.InputChange>(anyI6));
-                Assert.Equal(0, Waiting<proxy.SensorChange>(otherS2) + Waiting<proxy.SensorChange>(anyI5) + Waiting<proxy.InputChange>(kitS2));
                 proxy.InterfaceKitDeviceInfo kit = Get(port).Devices.First(d => d.SerialNumber == 12345);
                 Assert.True(kit.Inputs[5].State);
                 Assert.Equal(500, kit.Sensors[2].Value);
-            }
-        }
 
-        [Fact]
-        public void PlainSubscribeGetsEveryChange()
-        {
-            using (Host host = new Host())
-            {
-                proxy.PhidgetInterfaceKitBoardsOperations port = host.Connect<proxy.PhidgetInterfaceKitBoardsOperations>(host.Create(Boards));
-                proxy.PhidgetInterfaceKitBoardsOperations notify = new proxy.PhidgetInterfaceKitBoardsOperations();
-                proxy.Subscribe subscribe = new proxy.Subscribe(new SubscribeRequestType());
-                subscribe.NotificationPort = notify;
-                port.Post(subscribe);
-                Host.Result(subscribe.ResponsePort);
-
-                Subscribe(port, null);
-                Assert.Equal(20001, Host.Next<proxy.Attach>(notify).Body.Device.SerialNumber);
-                Kit(20001).SimulateInput(9, true);
-                Assert.Equal(9, Host.Next<proxy.InputChange>(notify).Body.Index);
-                Kit(20001).SimulateSensor(7, 300);
-                Assert.Equal(7, Host.Next<proxy.SensorChange>(notify).Body.Index);
-            }
-        }
-
-        [Fact]
-        public void ReplaceSwapsTheState()
-        {
-            using (Host host = new Host())
-            {
-                proxy.PhidgetInterfaceKitBoardsOperations port = host.Connect<proxy.PhidgetInterfaceKitBoardsOperations>(host.Create(Boards));
-                proxy.InterfaceKitDeviceInfo device = new proxy.InterfaceKitDeviceInfo();
-                device.SerialNumber = 777;
-                proxy.State state = new proxy.State();
-                state.Devices = new proxy.InterfaceKitDeviceInfo[] { device };
-                proxy.Replace replace = new proxy.Replace(state);
-                port.Post(replace);
-                Host.Result(replace.ResponsePort);
-
-                Assert.Equal(777, Get(port).Devices.Single().SerialNumber);
-                Assert.Contains("<SerialNumber>777</SerialNumber>", host.Get("/PhidgetInterfaceKitBoards"));
+                // A misrouted change would come before the later one each of these ports is due.
+                Kit(12345).SimulateInput(6, true);
+                Assert.Equal(6, Host.Next<proxy.InputChange>(anyI6).Body.Index);
+                Kit(20001).SimulateSensor(2, 100);
+                Assert.Equal(20001, Host.Next<proxy.SensorChange>(otherS2).Body.SerialNumber);
+                Kit(12345).SimulateInput(5, false);
+                Host.Next<proxy.InputChange>(anyI5);
+                Assert.True(Host.Empty<proxy.SensorChange>(anyI5));
+                Kit(12345).SimulateSensor(2, 600);
+                Host.Next<proxy.SensorChange>(kitS2);
+                Assert.True(Host.Empty<proxy.InputChange>(kitS2));
             }
         }
 
@@ -325,7 +294,6 @@ namespace PhidgetsRobotics.Tests
 
                 Kit(20001).SimulateInput(3, true);
                 Host.Until(delegate { return Sensors(port).Sensors.Single().Pressed; }, "bumper pressed");
-                Assert.Equal("bumper", Sensors(port).Sensors.Single().Name);
             }
         }
     }

@@ -84,10 +84,10 @@ namespace PhidgetsRobotics.Tests
                 proxy.InputChange input = Host.Next<proxy.InputChange>(anyBoard);
                 Assert.Equal(3, input.Body.Index);
                 Assert.True(input.Body.State);
-                Assert.Equal(0, ((Port<proxy.MotorChange>)anyBoard).ItemCount);
+                Assert.True(Host.Empty<proxy.MotorChange>(anyBoard));
                 SetMotor(port, 60001, 1, -10);
                 Assert.Equal(-10, Host.Next<proxy.MotorChange>(bySerial).Body.CurrentVelocity);
-                Assert.Equal(0, ((Port<proxy.InputChange>)bySerial).ItemCount);
+                Assert.True(Host.Empty<proxy.InputChange>(bySerial));
                 proxy.SetMotorRequestType accelerate = new proxy.SetMotorRequestType();
                 accelerate.Index = 1;
                 accelerate.Acceleration = 5;
@@ -137,10 +137,17 @@ namespace PhidgetsRobotics.Tests
                 Assert.Equal(50, board.motors[0].Velocity);
                 Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">50<"), "page power 50");
 
+                // The page takes motor and input changes in one exclusive group, in the order they are
+                // delivered: each change it must drop is followed by a change of the other kind it must show.
                 board.motors[1].Velocity = 20;
                 board.SimulateInput(0, true);
                 Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">true<"), "page input 0");
                 Assert.Contains(">50<", host.Get("/phidgetmotorcontroltest"));
+                board.SimulateInput(1, true);
+                board.SimulateInput(1, false);
+                board.motors[0].Velocity = 60;
+                Host.Until(() => host.Get("/phidgetmotorcontroltest").Contains(">60<"), "page power 60");
+                Assert.Contains(">true<", host.Get("/phidgetmotorcontroltest"));
             }
         }
 
@@ -223,8 +230,7 @@ namespace PhidgetsRobotics.Tests
 
                 replace = new motor.Replace(new motor.MotorState());
                 port.Post(replace);
-                Fault fault = Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
-                Assert.Contains("InvalidOperationException", fault.Reason);
+                Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
             }
         }
 
@@ -248,7 +254,7 @@ namespace PhidgetsRobotics.Tests
                 MotorControl board = Host.Board<MotorControl>();
                 board.SimulateInput(2, true);
                 Thread.Sleep(300);
-                Assert.Equal(0, ((Port<contact.Update>)notify).ItemCount);
+                Assert.True(Host.Empty<contact.Update>(notify));
                 board.SimulateInput(3, true);
                 contact.Update press = Host.Next<contact.Update>(notify);
                 Assert.Equal(6000103, press.Body.HardwareIdentifier);

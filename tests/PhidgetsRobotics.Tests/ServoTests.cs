@@ -214,7 +214,10 @@ namespace PhidgetsRobotics.Tests
                 Host.Result(port.SetServoPower(Power(60)));
                 Host.Until(delegate { return board.servos[1].Position == 60; }, "servo 1 at 60");
 
-                Assert.IsType<Fault>(Host.Answer(port.Replace(state)));
+                channel.ServoState other = new channel.ServoState();
+                other.Identifier = 2;
+                other.Name = "Elbow";
+                Assert.IsType<Fault>(Host.Answer(port.Replace(other)));
                 Assert.Equal("Wrist", Host.Result(port.Get()).Name);
             }
         }
