@@ -37,8 +37,6 @@ namespace Microsoft.Ccr.Core
             Dispatch();
         }
 
-        public int ItemCount { get { lock (sync) return items.Count; } }
-
         public bool Test(out T item)
         {
             lock (sync)
