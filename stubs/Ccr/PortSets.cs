@@ -1,5 +1,7 @@
-// Stands in for the CCR (Concurrency and Coordination Runtime) library: the port sets PortSet<T0,T1> .. PortSet<T0..T13>.
-// Generated text: one class per arity, each a Port<Ti> per type argument.
+// Stands in for the CCR (Concurrency and Coordination Runtime) library: the port sets PortSet<T0,T1> and
+// PortSet<T0..T4> .. PortSet<T0..T13> except PortSet<T0..T8> (the arities the project uses).
+// Generated text: one class per arity, each a Port<Ti> per type argument; of the Post overloads and
+// implicit conversions only those that are called.
 using System.Collections.Generic;
 
 namespace Microsoft.Ccr.Core
@@ -25,60 +27,6 @@ namespace Microsoft.Ccr.Core
         public bool TryPostUnknownType(object item) { return PortSetHelper.TryPostUnknownType(Ports, item); }
     }
 
-    public class PortSet<T0, T1, T2> : IPortSet
-    {
-        private readonly Port<T0> p0 = new Port<T0>();
-        private readonly Port<T1> p1 = new Port<T1>();
-        private readonly Port<T2> p2 = new Port<T2>();
-
-        public PortSet() { }
-
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
-
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2> portSet) { return portSet == null ? null : portSet.p2; }
-
-        public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2 }; } }
-        public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
-        public bool TryPostUnknownType(object item) { return PortSetHelper.TryPostUnknownType(Ports, item); }
-    }
-
-    public class PortSet<T0, T1, T2, T3> : IPortSet
-    {
-        private readonly Port<T0> p0 = new Port<T0>();
-        private readonly Port<T1> p1 = new Port<T1>();
-        private readonly Port<T2> p2 = new Port<T2>();
-        private readonly Port<T3> p3 = new Port<T3>();
-
-        public PortSet() { }
-
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
-        public void Post(T3 item) { p3.Post(item); }
-
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3> portSet) { return portSet == null ? null : portSet.p3; }
-
-        public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3 }; } }
-        public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
-        public bool TryPostUnknownType(object item) { return PortSetHelper.TryPostUnknownType(Ports, item); }
-    }
-
     public class PortSet<T0, T1, T2, T3, T4> : IPortSet
     {
         private readonly Port<T0> p0 = new Port<T0>();
@@ -89,23 +37,11 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-
         public void Post(T0 item) { p0.Post(item); }
         public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
-
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4> portSet) { return portSet == null ? null : portSet.p4; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -123,26 +59,12 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-
         public void Post(T0 item) { p0.Post(item); }
         public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
-
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5> portSet) { return portSet == null ? null : portSet.p5; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -161,29 +83,11 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
-        public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p3; }
         public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p6; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -203,83 +107,15 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
-        public void Post(T5 item) { p5.Post(item); }
         public void Post(T6 item) { p6.Post(item); }
-        public void Post(T7 item) { p7.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p2; }
         public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p4; }
         public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p6; }
-        public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p7; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7 }; } }
-        public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
-        public bool TryPostUnknownType(object item) { return PortSetHelper.TryPostUnknownType(Ports, item); }
-    }
-
-    public class PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> : IPortSet
-    {
-        private readonly Port<T0> p0 = new Port<T0>();
-        private readonly Port<T1> p1 = new Port<T1>();
-        private readonly Port<T2> p2 = new Port<T2>();
-        private readonly Port<T3> p3 = new Port<T3>();
-        private readonly Port<T4> p4 = new Port<T4>();
-        private readonly Port<T5> p5 = new Port<T5>();
-        private readonly Port<T6> p6 = new Port<T6>();
-        private readonly Port<T7> p7 = new Port<T7>();
-        private readonly Port<T8> p8 = new Port<T8>();
-
-        public PortSet() { }
-
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
-        public void Post(T3 item) { p3.Post(item); }
-        public void Post(T4 item) { p4.Post(item); }
-        public void Post(T5 item) { p5.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
-        public void Post(T7 item) { p7.Post(item); }
-        public void Post(T8 item) { p8.Post(item); }
-
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p6; }
-        public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p7; }
-        public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8> portSet) { return portSet == null ? null : portSet.p8; }
-
-        public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7, p8 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
         public bool TryPostUnknownType(object item) { return PortSetHelper.TryPostUnknownType(Ports, item); }
     }
@@ -299,20 +135,6 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-        public Port<T9> P9 { get { return p9; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
@@ -321,13 +143,6 @@ namespace Microsoft.Ccr.Core
         public void Post(T8 item) { p8.Post(item); }
         public void Post(T9 item) { p9.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p6; }
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p8; }
         public static implicit operator Port<T9>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9> portSet) { return portSet == null ? null : portSet.p9; }
@@ -353,21 +168,6 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-        public Port<T9> P9 { get { return p9; } }
-        public Port<T10> P10 { get { return p10; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
@@ -377,16 +177,8 @@ namespace Microsoft.Ccr.Core
         public void Post(T9 item) { p9.Post(item); }
         public void Post(T10 item) { p10.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p6; }
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p8; }
-        public static implicit operator Port<T9>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p9; }
         public static implicit operator Port<T10>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10> portSet) { return portSet == null ? null : portSet.p10; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10 }; } }
@@ -411,19 +203,6 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-        public Port<T9> P9 { get { return p9; } }
-        public Port<T10> P10 { get { return p10; } }
-        public Port<T11> P11 { get { return p11; } }
-
         public void Post(T0 item) { p0.Post(item); }
         public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
@@ -437,13 +216,6 @@ namespace Microsoft.Ccr.Core
         public void Post(T10 item) { p10.Post(item); }
         public void Post(T11 item) { p11.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p6; }
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p8; }
         public static implicit operator Port<T9>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11> portSet) { return portSet == null ? null : portSet.p9; }
@@ -473,23 +245,6 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-        public Port<T9> P9 { get { return p9; } }
-        public Port<T10> P10 { get { return p10; } }
-        public Port<T11> P11 { get { return p11; } }
-        public Port<T12> P12 { get { return p12; } }
-
-        public void Post(T0 item) { p0.Post(item); }
-        public void Post(T1 item) { p1.Post(item); }
-        public void Post(T2 item) { p2.Post(item); }
         public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
@@ -501,19 +256,11 @@ namespace Microsoft.Ccr.Core
         public void Post(T11 item) { p11.Post(item); }
         public void Post(T12 item) { p12.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p6; }
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p8; }
         public static implicit operator Port<T9>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p9; }
         public static implicit operator Port<T10>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p10; }
         public static implicit operator Port<T11>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p11; }
-        public static implicit operator Port<T12>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p12; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, p12 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -539,21 +286,6 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public Port<T0> P0 { get { return p0; } }
-        public Port<T1> P1 { get { return p1; } }
-        public Port<T2> P2 { get { return p2; } }
-        public Port<T3> P3 { get { return p3; } }
-        public Port<T4> P4 { get { return p4; } }
-        public Port<T5> P5 { get { return p5; } }
-        public Port<T6> P6 { get { return p6; } }
-        public Port<T7> P7 { get { return p7; } }
-        public Port<T8> P8 { get { return p8; } }
-        public Port<T9> P9 { get { return p9; } }
-        public Port<T10> P10 { get { return p10; } }
-        public Port<T11> P11 { get { return p11; } }
-        public Port<T12> P12 { get { return p12; } }
-        public Port<T13> P13 { get { return p13; } }
-
         public void Post(T0 item) { p0.Post(item); }
         public void Post(T1 item) { p1.Post(item); }
         public void Post(T2 item) { p2.Post(item); }
@@ -569,20 +301,8 @@ namespace Microsoft.Ccr.Core
         public void Post(T12 item) { p12.Post(item); }
         public void Post(T13 item) { p13.Post(item); }
 
-        public static implicit operator Port<T0>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p0; }
-        public static implicit operator Port<T1>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p1; }
-        public static implicit operator Port<T2>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p2; }
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p4; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p5; }
-        public static implicit operator Port<T6>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p6; }
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p8; }
-        public static implicit operator Port<T9>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p9; }
-        public static implicit operator Port<T10>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p10; }
-        public static implicit operator Port<T11>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p11; }
-        public static implicit operator Port<T12>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p12; }
-        public static implicit operator Port<T13>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12, T13> portSet) { return portSet == null ? null : portSet.p13; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7, p8, p9, p10, p11, p12, p13 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
