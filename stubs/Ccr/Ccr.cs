@@ -37,16 +37,6 @@ namespace Microsoft.Ccr.Core
             Dispatch();
         }
 
-        public bool Test(out T item)
-        {
-            lock (sync)
-            {
-                if (items.Count > 0) { item = items.Dequeue(); return true; }
-            }
-            item = default(T);
-            return false;
-        }
-
         public void PostUnknownType(object item)
         {
             if (!TryPostUnknownType(item))
