@@ -19,7 +19,7 @@ namespace Microsoft.Dss.Core.Attributes
         public bool AllowMultipleInstances;
     }
 
-    public enum ServiceHandlerBehavior { Concurrent, Exclusive, Teardown }
+    public enum ServiceHandlerBehavior { Concurrent, Exclusive }
 
     [AttributeUsage(AttributeTargets.Method)]
     public class ServiceHandlerAttribute : Attribute
@@ -67,7 +67,7 @@ namespace Microsoft.Dss.Core.Attributes
         public string Name;
     }
 
-    public enum DssServiceDeclaration { DataContract, ServiceBehavior, Proxy, Transform }
+    public enum DssServiceDeclaration { Transform }
 
     [AttributeUsage(AttributeTargets.Assembly)]
     public class ServiceDeclarationAttribute : Attribute
