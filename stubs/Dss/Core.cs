@@ -43,9 +43,7 @@ namespace Microsoft.Dss.Core.DsspHttp
 
     public class HttpResponseType
     {
-        public HttpResponseType() { }
         public HttpResponseType(object body) : this(HttpStatusCode.OK, body, null) { }
-        public HttpResponseType(HttpStatusCode statusCode, object body) : this(statusCode, body, null) { }
         public HttpResponseType(HttpStatusCode statusCode, object body, string transform)
         {
             StatusCode = statusCode;
@@ -62,14 +60,12 @@ namespace Microsoft.Dss.Core.DsspHttp
     {
         public HttpGet() : base(new HttpGetRequestType()) { }
         public HttpGet(HttpGetRequestType body) : base(body) { }
-        public HttpGet(HttpGetRequestType body, PortSet<HttpResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class HttpPost : DsspOperation<HttpPostRequestType, PortSet<HttpResponseType, Fault>>
     {
         public HttpPost() : base(new HttpPostRequestType()) { }
         public HttpPost(HttpPostRequestType body) : base(body) { }
-        public HttpPost(HttpPostRequestType body, PortSet<HttpResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 }
 
