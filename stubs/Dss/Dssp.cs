@@ -11,8 +11,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
     {
         public const string UpdateRequest = "http://schemas.microsoft.com/xw/2004/10/dssp.html:UpdateRequest";
         public const string ReplaceRequest = "http://schemas.microsoft.com/xw/2004/10/dssp.html:ReplaceRequest";
-        public const string GetRequest = "http://schemas.microsoft.com/xw/2004/10/dssp.html:GetRequest";
-        public const string SubscribeRequest = "http://schemas.microsoft.com/xw/2004/10/dssp.html:SubscribeRequest";
     }
 
     /// <summary>Non-generic view of an operation, used by the runtime.</summary>
@@ -23,7 +21,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
 
         public object Body { get { return _body; } set { _body = value; } }
         public IPort ResponsePort { get { return _responsePort; } set { _responsePort = value; } }
-        public virtual string Action { get { return GetType().Name; } }
     }
 
     public class DsspOperation<TBody, TResponse> : DsspOperation where TResponse : IPortSet, new()
@@ -45,7 +42,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         public Get() { }
         public Get(TBody body) : base(body) { }
         public Get(TBody body, TResponse responsePort) : base(body, responsePort) { }
-        public override string Action { get { return DsspActions.GetRequest; } }
     }
 
     public class Replace<TBody, TResponse> : DsspOperation<TBody, TResponse> where TResponse : IPortSet, new()
@@ -53,7 +49,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         public Replace() { }
         public Replace(TBody body) : base(body) { }
         public Replace(TBody body, TResponse responsePort) : base(body, responsePort) { }
-        public override string Action { get { return DsspActions.ReplaceRequest; } }
     }
 
     public class Update<TBody, TResponse> : DsspOperation<TBody, TResponse> where TResponse : IPortSet, new()
@@ -61,7 +56,6 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         public Update() { }
         public Update(TBody body) : base(body) { }
         public Update(TBody body, TResponse responsePort) : base(body, responsePort) { }
-        public override string Action { get { return DsspActions.UpdateRequest; } }
     }
 
     public class Subscribe<TBody, TResponse> : DsspOperation<TBody, TResponse> where TResponse : IPortSet, new()
@@ -69,9 +63,7 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         public Subscribe() { }
         public Subscribe(TBody body) : base(body) { }
         public Subscribe(TBody body, TResponse responsePort) : base(body, responsePort) { }
-        public Subscribe(TBody body, TResponse responsePort, IPort notificationPort) : base(body, responsePort) { NotificationPort = notificationPort; }
         public IPort NotificationPort;
-        public override string Action { get { return DsspActions.SubscribeRequest; } }
     }
 
     public class LookupRequestType { }
@@ -81,23 +73,18 @@ namespace Microsoft.Dss.ServiceModel.Dssp
         public string Contract;
     }
     public class DropRequestType { }
-    public class DefaultDropResponseType
-    {
-        public static readonly DefaultDropResponseType Instance = new DefaultDropResponseType();
-    }
+    public class DefaultDropResponseType { }
 
     public class DsspDefaultLookup : DsspOperation<LookupRequestType, PortSet<LookupResponse, Fault>>
     {
         public DsspDefaultLookup() : base(new LookupRequestType()) { }
         public DsspDefaultLookup(LookupRequestType body) : base(body) { }
-        public DsspDefaultLookup(LookupRequestType body, PortSet<LookupResponse, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class DsspDefaultDrop : DsspOperation<DropRequestType, PortSet<DefaultDropResponseType, Fault>>
     {
         public DsspDefaultDrop() : base(new DropRequestType()) { }
         public DsspDefaultDrop(DropRequestType body) : base(body) { }
-        public DsspDefaultDrop(DropRequestType body, PortSet<DefaultDropResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class GetRequestType { }
@@ -161,20 +148,17 @@ namespace Microsoft.Dss.ServiceModel.Dssp
 
     public class CreateResponse
     {
+        /// <summary>For the serializer that copies the body across.</summary>
         public CreateResponse() { }
         public CreateResponse(string service) { Service = service; }
         public string Service;
     }
 
-    public class PartnerType
-    {
-        public string Name;
-        public string Contract;
-        public string Service;
-    }
+    public class PartnerType { }
 
     public class ServiceInfoType
     {
+        /// <summary>For the serializer that copies the body across.</summary>
         public ServiceInfoType() { }
         public ServiceInfoType(string contract, string service) { Contract = contract; Service = service; }
         public string Contract;
