@@ -19,14 +19,12 @@ namespace Microsoft.Dss.Services.SubscriptionManager
 
     public class QueryType
     {
-        public QueryType() { }
         public QueryType(string query) { Query = query; }
         public string Query;
     }
 
     public class InsertSubscriptionMessage
     {
-        public InsertSubscriptionMessage() { }
         public InsertSubscriptionMessage(string subscriber, int expiration, int notificationCount)
         {
             Subscriber = subscriber;
@@ -43,7 +41,6 @@ namespace Microsoft.Dss.Services.SubscriptionManager
     {
         public InsertSubscription() { }
         public InsertSubscription(InsertSubscriptionMessage body) : base(body) { }
-        public InsertSubscription(InsertSubscriptionMessage body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     /// <summary>
@@ -137,7 +134,6 @@ namespace Microsoft.Dss.Services.Constructor
     public class Create : DsspOperation<ServiceInfoType, DsspResponsePort<CreateResponse>>
     {
         public Create() { }
-        public Create(ServiceInfoType body) : base(body) { }
         public Create(ServiceInfoType body, DsspResponsePort<CreateResponse> responsePort) : base(body, responsePort) { }
     }
 
