@@ -7,10 +7,7 @@ using Phidgets.Events;
 namespace Phidget21
 {
     /// <summary>Only here so the namespace exists for `using Phidget21;`.</summary>
-    public static class Phidget21Library
-    {
-        public const string Version = "2.1 simulated";
-    }
+    public static class Phidget21Library { }
 }
 
 namespace Phidgets
