@@ -1,6 +1,5 @@
 // Stands in for the Phidget21 device library (simulated boards, no hardware): the six board types.
 // Inputs change only through the Simulate* test hooks, which raise the event the real board would.
-using System;
 using Phidgets.Events;
 
 namespace Phidgets
@@ -109,8 +108,6 @@ namespace Phidgets
 
     public class Encoder : Phidget
     {
-        readonly long[] lastMove = new long[1];
-
         public Encoder() : base("PhidgetEncoder", "Phidget Encoder 1-encoder 4-input", 110, 40001)
         {
             encoders = new EncoderCounts(1);
@@ -126,11 +123,8 @@ namespace Phidgets
         public void SimulateMove(int index, int change)
         {
             encoders.counts[index] += change;
-            long now = Environment.TickCount64;
-            int time = lastMove[index] == 0 ? 0 : (int)(now - lastMove[index]);
-            lastMove[index] = now;
             EncoderPositionChangeEventHandler h = PositionChange;
-            if (Attached && h != null) h(this, new EncoderPositionChangeEventArgs(index, time, change));
+            if (Attached && h != null) h(this, new EncoderPositionChangeEventArgs(index, change));
         }
 
         /// <summary>TEST HOOK: a digital input changes on the board.</summary>
@@ -157,7 +151,7 @@ namespace Phidgets
         {
             axes[axis].Acceleration = value;
             AccelerationChangeEventHandler h = AccelerationChange;
-            if (Attached && h != null) h(this, new AccelerationChangeEventArgs(axis, value));
+            if (Attached && h != null) h(this, new AccelerationChangeEventArgs(axis));
         }
     }
 

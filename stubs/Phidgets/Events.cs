@@ -44,20 +44,18 @@ namespace Phidgets.Events
         public double Position { get; private set; }
     }
 
-    /// <summary>PositionChange is the step in counts; Time the milliseconds since the previous step (0 for the first).</summary>
+    /// <summary>PositionChange is the step in counts.</summary>
     public class EncoderPositionChangeEventArgs : System.EventArgs
     {
-        public EncoderPositionChangeEventArgs(int index, int time, int positionChange) { Index = index; Time = time; PositionChange = positionChange; }
+        public EncoderPositionChangeEventArgs(int index, int positionChange) { Index = index; PositionChange = positionChange; }
         public int Index { get; private set; }
-        public int Time { get; private set; }
         public int PositionChange { get; private set; }
     }
 
     public class AccelerationChangeEventArgs : System.EventArgs
     {
-        public AccelerationChangeEventArgs(int index, double acceleration) { Index = index; Acceleration = acceleration; }
+        public AccelerationChangeEventArgs(int index) { Index = index; }
         public int Index { get; private set; }
-        public double Acceleration { get; private set; }
     }
 
     public class VelocityChangeEventArgs : System.EventArgs
