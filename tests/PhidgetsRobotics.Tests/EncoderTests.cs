@@ -135,7 +135,8 @@ namespace PhidgetsRobotics.Tests
                 configured.HardwareIdentifier = 4000100;
                 generic.EncoderOperations port = host.Connect<generic.EncoderOperations>(host.Create(Channel, Host.StateFile(configured)));
                 generic.EncoderOperations notify = new generic.EncoderOperations();
-                generic.Subscribe subscribe = new generic.Subscribe(new SubscribeRequestType());
+                generic.Subscribe subscribe = new generic.Subscribe();
+                subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
                 port.Post(subscribe);
                 Host.Result(subscribe.ResponsePort);
@@ -144,13 +145,15 @@ namespace PhidgetsRobotics.Tests
                 Encoder board = Host.Board<Encoder>();
                 board.SimulateMove(0, 3);
                 Assert.Equal(3, Host.Next<generic.UpdateTickCount>(notify).Body.Count);
-                generic.Reset reset = new generic.Reset(new generic.ResetRequest());
+                generic.Reset reset = new generic.Reset();
+                reset.Body = new generic.ResetRequest();
                 port.Post(reset);
                 Host.Result(reset.ResponsePort);
                 board.SimulateMove(0, 2);
                 Assert.Equal(2, Host.Next<generic.UpdateTickCount>(notify).Body.Count);
 
-                generic.Get get = new generic.Get(new GetRequestType());
+                generic.Get get = new generic.Get();
+                get.Body = new GetRequestType();
                 port.Post(get);
                 generic.EncoderState state = Host.Result(get.ResponsePort);
                 Assert.Equal(5, state.CurrentReading);
@@ -167,19 +170,22 @@ namespace PhidgetsRobotics.Tests
                 generic.EncoderOperations port = host.Connect<generic.EncoderOperations>(host.Create(Channel));
                 generic.EncoderState configured = new generic.EncoderState();
                 configured.HardwareIdentifier = 4000100;
-                generic.Replace replace = new generic.Replace(configured);
+                generic.Replace replace = new generic.Replace();
+                replace.Body = configured;
                 port.Post(replace);
                 Host.Result(replace.ResponsePort);
 
                 Host.Board<Encoder>().SimulateMove(0, 4);
                 Host.Until(delegate
                 {
-                    generic.Get get = new generic.Get(new GetRequestType());
+                    generic.Get get = new generic.Get();
+                    get.Body = new GetRequestType();
                     port.Post(get);
                     return Host.Result(get.ResponsePort).CurrentReading == 4;
                 }, "configured channel reads the board");
 
-                replace = new generic.Replace(new generic.EncoderState());
+                replace = new generic.Replace();
+                replace.Body = new generic.EncoderState();
                 port.Post(replace);
                 Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
             }
@@ -196,7 +202,8 @@ namespace PhidgetsRobotics.Tests
                 configured.Sensors = new List<contact.ContactSensor> { sensor };
                 contact.ContactSensorArrayOperations port = host.Connect<contact.ContactSensorArrayOperations>(host.Create(DigitalInput, Host.StateFile(configured)));
                 contact.ContactSensorArrayOperations notify = new contact.ContactSensorArrayOperations();
-                contact.Subscribe subscribe = new contact.Subscribe(new SubscribeRequestType());
+                contact.Subscribe subscribe = new contact.Subscribe();
+                subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
                 port.Post(subscribe);
                 Host.Result(subscribe.ResponsePort);

@@ -207,7 +207,8 @@ namespace PhidgetsRobotics.Tests
 
         static contact.ContactSensorArrayState Sensors(contact.ContactSensorArrayOperations port)
         {
-            contact.Get get = new contact.Get(new GetRequestType());
+            contact.Get get = new contact.Get();
+            get.Body = new GetRequestType();
             port.Post(get);
             return Host.Result(get.ResponsePort);
         }
@@ -254,7 +255,8 @@ namespace PhidgetsRobotics.Tests
             {
                 contact.ContactSensorArrayOperations port = StartDigitalInput(host);
                 contact.ContactSensorArrayOperations notify = new contact.ContactSensorArrayOperations();
-                contact.Subscribe subscribe = new contact.Subscribe(new SubscribeRequestType());
+                contact.Subscribe subscribe = new contact.Subscribe();
+                subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
                 port.Post(subscribe);
                 Host.Result(subscribe.ResponsePort);
@@ -288,7 +290,8 @@ namespace PhidgetsRobotics.Tests
                 contact.ContactSensorArrayOperations port = StartDigitalInput(host);
                 contact.ContactSensorArrayState state = new contact.ContactSensorArrayState();
                 state.Sensors = new List<contact.ContactSensor> { Sensor(2000103, "bumper") };
-                contact.Replace replace = new contact.Replace(state);
+                contact.Replace replace = new contact.Replace();
+                replace.Body = state;
                 port.Post(replace);
                 Host.Result(replace.ResponsePort);
 

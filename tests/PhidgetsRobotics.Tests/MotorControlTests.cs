@@ -165,7 +165,8 @@ namespace PhidgetsRobotics.Tests
 
                 motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
                 power.TargetPower = 0.5;
-                motor.SetMotorPower set = new motor.SetMotorPower(power);
+                motor.SetMotorPower set = new motor.SetMotorPower();
+                set.Body = power;
                 port.Post(set);
                 Host.Result(set.ResponsePort);
                 MotorControl board = Host.Board<MotorControl>();
@@ -195,7 +196,8 @@ namespace PhidgetsRobotics.Tests
                 {
                     motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
                     power.TargetPower = velocity / 100.0;
-                    set = new motor.SetMotorPower(power);
+                    set = new motor.SetMotorPower();
+                    set.Body = power;
                     port.Post(set);
                 }
                 Host.Result(set.ResponsePort);
@@ -207,7 +209,8 @@ namespace PhidgetsRobotics.Tests
 
         static motor.MotorState Get(motor.MotorOperations port)
         {
-            motor.Get get = new motor.Get(new GetRequestType());
+            motor.Get get = new motor.Get();
+            get.Body = new GetRequestType();
             port.Post(get);
             return Host.Result(get.ResponsePort);
         }
@@ -221,14 +224,16 @@ namespace PhidgetsRobotics.Tests
                 motor.MotorState configured = new motor.MotorState();
                 configured.HardwareIdentifier = 6000100;
                 configured.PowerScalingFactor = 100;
-                motor.Replace replace = new motor.Replace(configured);
+                motor.Replace replace = new motor.Replace();
+                replace.Body = configured;
                 port.Post(replace);
                 Host.Result(replace.ResponsePort);
 
                 Host.Board<MotorControl>().motors[0].Velocity = 50;
                 Host.Until(() => Get(port).CurrentPower == 0.5, "configured channel reads the board");
 
-                replace = new motor.Replace(new motor.MotorState());
+                replace = new motor.Replace();
+                replace.Body = new motor.MotorState();
                 port.Post(replace);
                 Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
             }
@@ -245,7 +250,8 @@ namespace PhidgetsRobotics.Tests
                 configured.Sensors = new List<contact.ContactSensor> { sensor };
                 contact.ContactSensorArrayOperations port = host.Connect<contact.ContactSensorArrayOperations>(host.Create(DigitalInput, Host.StateFile(configured)));
                 contact.ContactSensorArrayOperations notify = new contact.ContactSensorArrayOperations();
-                contact.Subscribe subscribe = new contact.Subscribe(new SubscribeRequestType());
+                contact.Subscribe subscribe = new contact.Subscribe();
+                subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
                 port.Post(subscribe);
                 Host.Result(subscribe.ResponsePort);
@@ -260,7 +266,8 @@ namespace PhidgetsRobotics.Tests
                 Assert.Equal(6000103, press.Body.HardwareIdentifier);
                 Assert.True(press.Body.Pressed);
 
-                contact.Get get = new contact.Get(new GetRequestType());
+                contact.Get get = new contact.Get();
+                get.Body = new GetRequestType();
                 port.Post(get);
                 Assert.True(Host.Result(get.ResponsePort).Sensors[0].Pressed);
             }
