@@ -43,15 +43,11 @@ namespace Microsoft.Robotics.Services.ContactSensor.Proxy
     public class Get : Get<GetRequestType, PortSet<ContactSensorArrayState, Fault>>
     {
         public Get() : base() { }
-        public Get(GetRequestType body) : base(body) { }
-        public Get(GetRequestType body, PortSet<ContactSensorArrayState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Replace : Replace<ContactSensorArrayState, PortSet<DefaultReplaceResponseType, Fault>>
     {
         public Replace() : base() { }
-        public Replace(ContactSensorArrayState body) : base(body) { }
-        public Replace(ContactSensorArrayState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     /// <summary>
@@ -60,21 +56,15 @@ namespace Microsoft.Robotics.Services.ContactSensor.Proxy
     public class Update : Update<ContactSensor, PortSet<DefaultUpdateResponseType, Fault>>
     {
         public Update() : base() { }
-        public Update(ContactSensor body) : base(body) { }
-        public Update(ContactSensor body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
         public Subscribe() : base() { }
-        public Subscribe(SubscribeRequestType body) : base(body) { }
-        public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class ReliableSubscribe : Subscribe<ReliableSubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
         public ReliableSubscribe() : base() { }
-        public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
-        public ReliableSubscribe(ReliableSubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 }

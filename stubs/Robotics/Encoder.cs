@@ -41,6 +41,7 @@ namespace Microsoft.Robotics.Services.Encoder.Proxy
         [DataMember]
         public int Count;
 
+        /// <summary>For the serializer that copies the body across.</summary>
         public UpdateTickCountRequest()
         {
         }
@@ -64,42 +65,30 @@ namespace Microsoft.Robotics.Services.Encoder.Proxy
     public class Get : Get<GetRequestType, PortSet<EncoderState, Fault>>
     {
         public Get() : base() { }
-        public Get(GetRequestType body) : base(body) { }
-        public Get(GetRequestType body, PortSet<EncoderState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Replace : Replace<EncoderState, PortSet<DefaultReplaceResponseType, Fault>>
     {
         public Replace() : base() { }
-        public Replace(EncoderState body) : base(body) { }
-        public Replace(EncoderState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Reset : Update<ResetRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
         public Reset() : base() { }
-        public Reset(ResetRequest body) : base(body) { }
-        public Reset(ResetRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class UpdateTickCount : Update<UpdateTickCountRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
         public UpdateTickCount() : base() { }
-        public UpdateTickCount(UpdateTickCountRequest body) : base(body) { }
-        public UpdateTickCount(UpdateTickCountRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Subscribe : Subscribe<SubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
         public Subscribe() : base() { }
-        public Subscribe(SubscribeRequestType body) : base(body) { }
-        public Subscribe(SubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class ReliableSubscribe : Subscribe<ReliableSubscribeRequestType, PortSet<SubscribeResponseType, Fault>>
     {
         public ReliableSubscribe() : base() { }
-        public ReliableSubscribe(ReliableSubscribeRequestType body) : base(body) { }
-        public ReliableSubscribe(ReliableSubscribeRequestType body, PortSet<SubscribeResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 }

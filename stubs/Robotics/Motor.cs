@@ -40,21 +40,15 @@ namespace Microsoft.Robotics.Services.Motor.Proxy
     public class Get : Get<GetRequestType, PortSet<MotorState, Fault>>
     {
         public Get() : base() { }
-        public Get(GetRequestType body) : base(body) { }
-        public Get(GetRequestType body, PortSet<MotorState, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class Replace : Replace<MotorState, PortSet<DefaultReplaceResponseType, Fault>>
     {
         public Replace() : base() { }
-        public Replace(MotorState body) : base(body) { }
-        public Replace(MotorState body, PortSet<DefaultReplaceResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 
     public class SetMotorPower : Update<SetMotorPowerRequest, PortSet<DefaultUpdateResponseType, Fault>>
     {
         public SetMotorPower() : base() { }
-        public SetMotorPower(SetMotorPowerRequest body) : base(body) { }
-        public SetMotorPower(SetMotorPowerRequest body, PortSet<DefaultUpdateResponseType, Fault> responsePort) : base(body, responsePort) { }
     }
 }
