@@ -83,11 +83,7 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public void Post(T2 item) { p2.Post(item); }
-        public void Post(T3 item) { p3.Post(item); }
-        public void Post(T5 item) { p5.Post(item); }
 
-        public static implicit operator Port<T4>(PortSet<T0, T1, T2, T3, T4, T5, T6> portSet) { return portSet == null ? null : portSet.p4; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -107,13 +103,7 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public void Post(T2 item) { p2.Post(item); }
-        public void Post(T3 item) { p3.Post(item); }
-        public void Post(T4 item) { p4.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
 
-        public static implicit operator Port<T3>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p3; }
-        public static implicit operator Port<T5>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7> portSet) { return portSet == null ? null : portSet.p5; }
 
         public ICollection<IPort> Ports { get { return new IPort[] { p0, p1, p2, p3, p4, p5, p6, p7 }; } }
         public void PostUnknownType(object item) { PortSetHelper.PostUnknownType(Ports, item); }
@@ -135,10 +125,8 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
         public void Post(T7 item) { p7.Post(item); }
         public void Post(T8 item) { p8.Post(item); }
         public void Post(T9 item) { p9.Post(item); }
@@ -169,9 +157,7 @@ namespace Microsoft.Ccr.Core
         public PortSet() { }
 
         public void Post(T3 item) { p3.Post(item); }
-        public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
         public void Post(T7 item) { p7.Post(item); }
         public void Post(T8 item) { p8.Post(item); }
         public void Post(T9 item) { p9.Post(item); }
@@ -245,16 +231,13 @@ namespace Microsoft.Ccr.Core
 
         public PortSet() { }
 
-        public void Post(T3 item) { p3.Post(item); }
         public void Post(T4 item) { p4.Post(item); }
         public void Post(T5 item) { p5.Post(item); }
-        public void Post(T6 item) { p6.Post(item); }
         public void Post(T7 item) { p7.Post(item); }
         public void Post(T8 item) { p8.Post(item); }
         public void Post(T9 item) { p9.Post(item); }
         public void Post(T10 item) { p10.Post(item); }
         public void Post(T11 item) { p11.Post(item); }
-        public void Post(T12 item) { p12.Post(item); }
 
         public static implicit operator Port<T7>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p7; }
         public static implicit operator Port<T8>(PortSet<T0, T1, T2, T3, T4, T5, T6, T7, T8, T9, T10, T11, T12> portSet) { return portSet == null ? null : portSet.p8; }

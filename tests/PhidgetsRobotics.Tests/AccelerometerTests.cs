@@ -30,7 +30,7 @@ namespace PhidgetsRobotics.Tests
         static proxy.PhidgetAccelerometerBoardsState Get(proxy.PhidgetAccelerometerBoardsOperations port)
         {
             proxy.Get get = new proxy.Get(new GetRequestType());
-            port.Post(get);
+            port.PostUnknownType(get);
             return Host.Result(get.ResponsePort);
         }
 

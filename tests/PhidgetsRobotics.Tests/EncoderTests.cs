@@ -138,7 +138,7 @@ namespace PhidgetsRobotics.Tests
                 generic.Subscribe subscribe = new generic.Subscribe();
                 subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
-                port.Post(subscribe);
+                port.PostUnknownType(subscribe);
                 Host.Result(subscribe.ResponsePort);
                 Assert.Equal(4000100, Host.Next<generic.Replace>(notify).Body.HardwareIdentifier);
 
@@ -147,14 +147,14 @@ namespace PhidgetsRobotics.Tests
                 Assert.Equal(3, Host.Next<generic.UpdateTickCount>(notify).Body.Count);
                 generic.Reset reset = new generic.Reset();
                 reset.Body = new generic.ResetRequest();
-                port.Post(reset);
+                port.PostUnknownType(reset);
                 Host.Result(reset.ResponsePort);
                 board.SimulateMove(0, 2);
                 Assert.Equal(2, Host.Next<generic.UpdateTickCount>(notify).Body.Count);
 
                 generic.Get get = new generic.Get();
                 get.Body = new GetRequestType();
-                port.Post(get);
+                port.PostUnknownType(get);
                 generic.EncoderState state = Host.Result(get.ResponsePort);
                 Assert.Equal(5, state.CurrentReading);
                 Assert.Equal(2, state.TicksSinceReset);
@@ -172,7 +172,7 @@ namespace PhidgetsRobotics.Tests
                 configured.HardwareIdentifier = 4000100;
                 generic.Replace replace = new generic.Replace();
                 replace.Body = configured;
-                port.Post(replace);
+                port.PostUnknownType(replace);
                 Host.Result(replace.ResponsePort);
 
                 Host.Board<Encoder>().SimulateMove(0, 4);
@@ -180,13 +180,13 @@ namespace PhidgetsRobotics.Tests
                 {
                     generic.Get get = new generic.Get();
                     get.Body = new GetRequestType();
-                    port.Post(get);
+                    port.PostUnknownType(get);
                     return Host.Result(get.ResponsePort).CurrentReading == 4;
                 }, "configured channel reads the board");
 
                 replace = new generic.Replace();
                 replace.Body = new generic.EncoderState();
-                port.Post(replace);
+                port.PostUnknownType(replace);
                 Assert.IsType<Fault>(Host.Answer(replace.ResponsePort));
             }
         }
@@ -205,7 +205,7 @@ namespace PhidgetsRobotics.Tests
                 contact.Subscribe subscribe = new contact.Subscribe();
                 subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
-                port.Post(subscribe);
+                port.PostUnknownType(subscribe);
                 Host.Result(subscribe.ResponsePort);
                 Assert.False(Host.Next<contact.Update>(notify).Body.Pressed);
 

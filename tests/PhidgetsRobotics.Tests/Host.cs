@@ -74,22 +74,22 @@ namespace PhidgetsRobotics.Tests
             return (T)answer;
         }
 
-        /// <summary>The next message that reaches a (notification) port.</summary>
-        public static T Next<T>(Port<T> port)
+        /// <summary>The next message of type T that reaches a (notification) port set.</summary>
+        public static T Next<T>(IPortSet ports)
         {
             T result = default(T);
             ManualResetEventSlim done = new ManualResetEventSlim();
-            Arbiter.Activate(Arbiter.Receive<T>(false, port, delegate(T t) { result = t; done.Set(); }));
+            Arbiter.Activate(Arbiter.Receive<T>(false, ports.Ports.OfType<Port<T>>().Single(), delegate(T t) { result = t; done.Set(); }));
             Assert.True(done.Wait(5000), "no " + typeof(T).FullName);
             return result;
         }
 
-        /// <summary>Whether no message waits on the port: a marker posted now must be the next message taken.</summary>
-        public static bool Empty<T>(Port<T> port) where T : class, new()
+        /// <summary>Whether no message of type T waits on the port set: a marker posted now must be the next one taken.</summary>
+        public static bool Empty<T>(IPortSet ports) where T : class, new()
         {
             T marker = new T();
-            port.Post(marker);
-            return Next(port) == marker;
+            ports.PostUnknownType(marker);
+            return Next<T>(ports) == marker;
         }
 
         public static void Until(Func<bool> condition, string what)

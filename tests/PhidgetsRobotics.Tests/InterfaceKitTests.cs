@@ -35,7 +35,7 @@ namespace PhidgetsRobotics.Tests
         static proxy.State Get(proxy.PhidgetInterfaceKitBoardsOperations port)
         {
             proxy.Get get = new proxy.Get(new GetRequestType());
-            port.Post(get);
+            port.PostUnknownType(get);
             return Host.Result(get.ResponsePort);
         }
 
@@ -46,7 +46,7 @@ namespace PhidgetsRobotics.Tests
             body.Index = index;
             body.State = state;
             proxy.SetOutput set = new proxy.SetOutput(body);
-            port.Post(set);
+            port.PostUnknownType(set);
             return Host.Answer(set.ResponsePort);
         }
 
@@ -209,7 +209,7 @@ namespace PhidgetsRobotics.Tests
         {
             contact.Get get = new contact.Get();
             get.Body = new GetRequestType();
-            port.Post(get);
+            port.PostUnknownType(get);
             return Host.Result(get.ResponsePort);
         }
 
@@ -258,7 +258,7 @@ namespace PhidgetsRobotics.Tests
                 contact.Subscribe subscribe = new contact.Subscribe();
                 subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
-                port.Post(subscribe);
+                port.PostUnknownType(subscribe);
                 Host.Result(subscribe.ResponsePort);
                 Assert.Equal(new[] { 2000103, 2000203, 4 }, new[] { 0, 1, 2 }.Select(i => Host.Next<contact.Update>(notify).Body.HardwareIdentifier).ToArray());
 
@@ -292,7 +292,7 @@ namespace PhidgetsRobotics.Tests
                 state.Sensors = new List<contact.ContactSensor> { Sensor(2000103, "bumper") };
                 contact.Replace replace = new contact.Replace();
                 replace.Body = state;
-                port.Post(replace);
+                port.PostUnknownType(replace);
                 Host.Result(replace.ResponsePort);
 
                 Kit(20001).SimulateInput(3, true);

@@ -253,7 +253,7 @@ namespace PhidgetsRobotics.Tests
                 contact.Subscribe subscribe = new contact.Subscribe();
                 subscribe.Body = new SubscribeRequestType();
                 subscribe.NotificationPort = notify;
-                port.Post(subscribe);
+                port.PostUnknownType(subscribe);
                 Host.Result(subscribe.ResponsePort);
                 Assert.False(Host.Next<contact.Update>(notify).Body.Pressed);
 
@@ -268,7 +268,7 @@ namespace PhidgetsRobotics.Tests
 
                 contact.Get get = new contact.Get();
                 get.Body = new GetRequestType();
-                port.Post(get);
+                port.PostUnknownType(get);
                 Assert.True(Host.Result(get.ResponsePort).Sensors[0].Pressed);
             }
         }

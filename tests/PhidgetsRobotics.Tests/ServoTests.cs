@@ -122,7 +122,7 @@ namespace PhidgetsRobotics.Tests
                 proxy.PhidgetServoBoardsOperations plain = new proxy.PhidgetServoBoardsOperations();
                 proxy.Subscribe subscribe = new proxy.Subscribe(new SubscribeRequestType());
                 subscribe.NotificationPort = plain;
-                port.Post(subscribe);
+                port.PostUnknownType(subscribe);
                 Host.Result(subscribe.ResponsePort);
                 Host.Next<proxy.Attach>(serial);
                 Host.Next<proxy.Attach>(second);
@@ -156,7 +156,7 @@ namespace PhidgetsRobotics.Tests
                 proxy.State state = new proxy.State();
                 state.Devices = new proxy.ServoDeviceInfo[] { device };
                 proxy.Replace replace = new proxy.Replace(state);
-                port.Post(replace);
+                port.PostUnknownType(replace);
                 Host.Result(replace.ResponsePort);
 
                 proxy.State now = Host.Result(port.Get(new GetRequestType()));
