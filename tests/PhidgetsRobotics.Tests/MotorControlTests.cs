@@ -151,24 +151,35 @@ namespace PhidgetsRobotics.Tests
             }
         }
 
+        /// <summary>The motor channel created from a state file as the example does, once its board is in state.</summary>
+        static motor.MotorOperations StartChannel(Host host, int hardwareIdentifier, double powerScalingFactor)
+        {
+            motor.MotorState configured = new motor.MotorState();
+            configured.HardwareIdentifier = hardwareIdentifier;
+            configured.PowerScalingFactor = powerScalingFactor;
+            motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel, Host.StateFile(configured)));
+            proxy.PhidgetMotorControlBoardsOperations boards = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards");
+            Host.Until(() => State(boards).Devices.Length == 1, "board in state");
+            return port;
+        }
+
+        static motor.SetMotorPower SetPower(motor.MotorOperations port, double targetPower)
+        {
+            motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
+            power.TargetPower = targetPower;
+            motor.SetMotorPower set = new motor.SetMotorPower();
+            set.Body = power;
+            port.Post(set);
+            return set;
+        }
+
         [Fact]
         public void ChannelSetsScaledPowerAndReportsIt()
         {
             using (Host host = new Host())
             {
-                motor.MotorState configured = new motor.MotorState();
-                configured.HardwareIdentifier = 6000101;
-                configured.PowerScalingFactor = 40;
-                motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel, Host.StateFile(configured)));
-                proxy.PhidgetMotorControlBoardsOperations boards = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards");
-                Host.Until(() => State(boards).Devices.Length == 1, "board in state");
-
-                motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
-                power.TargetPower = 0.5;
-                motor.SetMotorPower set = new motor.SetMotorPower();
-                set.Body = power;
-                port.Post(set);
-                Host.Result(set.ResponsePort);
+                motor.MotorOperations port = StartChannel(host, 6000101, 40);
+                Host.Result(SetPower(port, 0.5).ResponsePort);
                 MotorControl board = Host.Board<MotorControl>();
                 Host.Until(() => board.motors[1].Velocity == 20, "motor 1 at velocity 20");
                 Assert.Equal(0, board.motors[0].Velocity);
@@ -181,25 +192,14 @@ namespace PhidgetsRobotics.Tests
         {
             using (Host host = new Host())
             {
-                motor.MotorState configured = new motor.MotorState();
-                configured.HardwareIdentifier = 6000100;
-                configured.PowerScalingFactor = 100;
-                motor.MotorOperations port = host.Connect<motor.MotorOperations>(host.Create(Channel, Host.StateFile(configured)));
-                proxy.PhidgetMotorControlBoardsOperations boards = host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards");
-                proxy.PhidgetMotorControlBoardsOperations notify = Subscribe(boards, 60001, new int[] { 0 }, new int[0]);
-                Host.Until(() => State(boards).Devices.Length == 1, "board in state");
+                motor.MotorOperations port = StartChannel(host, 6000100, 100);
+                proxy.PhidgetMotorControlBoardsOperations notify = Subscribe(host.Connect<proxy.PhidgetMotorControlBoardsOperations>(host.Base + "/PhidgetMotorControlBoards"), 60001, new int[] { 0 }, new int[0]);
 
                 // As many pool threads as a large machine has, so that messages handled side by side would overtake each other.
                 System.Threading.ThreadPool.SetMinThreads(32, 32);
                 motor.SetMotorPower set = null;
                 for (int velocity = 1; velocity <= 30; velocity++)
-                {
-                    motor.SetMotorPowerRequest power = new motor.SetMotorPowerRequest();
-                    power.TargetPower = velocity / 100.0;
-                    set = new motor.SetMotorPower();
-                    set.Body = power;
-                    port.Post(set);
-                }
+                    set = SetPower(port, velocity / 100.0);
                 Host.Result(set.ResponsePort);
                 for (int velocity = 1; velocity <= 30; velocity++)
                     Assert.Equal(velocity, Host.Next<proxy.MotorChange>(notify).Body.CurrentVelocity);
