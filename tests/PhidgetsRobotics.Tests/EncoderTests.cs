@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
+using Microsoft.Ccr.Core;
 using Microsoft.Dss.ServiceModel.Dssp;
 using Phidgets;
 using W3C.Soap;
@@ -50,6 +52,12 @@ namespace PhidgetsRobotics.Tests
                 Assert.Single(device.Encoders);
                 Assert.Equal(4, device.Inputs.Length);
                 Assert.Contains("<SerialNumber>40001</SerialNumber>", host.Get("/phidgetencoderboards"));
+
+                // Boards opened back to back attach close together; each one stays in the state.
+                long[] serials = { 111, 222, 333 };
+                foreach (PortSet<SubscribeResponseType, Fault> answer in serials.Select(serial => port.SelectiveSubscribe(new proxy.SelectiveSubscribeRequestType { SerialNumber = serial }, notify)).ToList())
+                    Host.Result(answer);
+                Host.Until(() => serials.All(serial => State(port).Devices.Count(d => d.SerialNumber == serial) == 1), "every board in state once");
             }
         }
 

@@ -89,6 +89,12 @@ namespace PhidgetsRobotics.Tests
 
                 // A subscription the subscription manager refuses (no subscriber) is answered with its Fault.
                 Assert.IsType<Fault>(Host.Answer(port.SelectiveSubscribe(new proxy.SelectiveSubscribeRequestType(), null)));
+
+                // Kits opened back to back attach close together; each one stays in the state.
+                long[] serials = { 111, 222, 333 };
+                foreach (PortSet<SubscribeResponseType, Fault> answer in serials.Select(serial => port.SelectiveSubscribe(new proxy.SelectiveSubscribeRequestType { SerialNumber = serial }, notify)).ToList())
+                    Host.Result(answer);
+                Host.Until(delegate { return serials.All(serial => Get(port).Devices.Count(d => d.SerialNumber == serial) == 1); }, "every kit in state once");
             }
         }
 

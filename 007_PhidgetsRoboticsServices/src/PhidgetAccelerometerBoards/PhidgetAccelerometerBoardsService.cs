@@ -254,10 +254,10 @@ namespace Phidgets.Robotics.Services.PhidgetAccelerometerBoards
 		}
 		
 		/// <summary>
-		/// Runs concurrently with other readers, so a new device is not written into _state here. A
-		/// Replace is posted instead, and the swap runs under the exclusive Replace handler.
+		/// Exclusive and writes _state itself, so two boards that attach close together never build
+		/// their device lists from the same old state.
 		/// </summary>
-		[ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+		[ServiceHandler(ServiceHandlerBehavior.Exclusive)]
 		public virtual IEnumerator<ITask> AttachHandler(Attach attachRequest)
 		{
 			// A serial that is already known only has its Attached flag set. The device entry is
@@ -281,9 +281,7 @@ namespace Phidgets.Robotics.Services.PhidgetAccelerometerBoards
 				currentDevices[_state.Devices.Length] = attachRequest.Body.Device;
 				PhidgetAccelerometerBoardsState current = new PhidgetAccelerometerBoardsState();
 				current.Devices = currentDevices;
-				Replace rep = new Replace();
-				rep.Body = current;
-				_mainPort.Post(rep);
+				_state = current;
 			}
 			string serial = attachRequest.Body.Device.SerialNumber.ToString();
 			// Each change is submitted three times: once untagged for plain subscribers, once
@@ -300,7 +298,6 @@ namespace Phidgets.Robotics.Services.PhidgetAccelerometerBoards
 				//update on empty qualifiers
 				_submgrPort.Post(new Submit(attachRequest.Body, DsspActions.UpdateRequest, "ATTACH"));
 			}
-			// The reply is sent without waiting for the posted Replace to be applied.
 			attachRequest.ResponsePort.Post(DefaultUpdateResponseType.Instance);
 			yield break;
 		}

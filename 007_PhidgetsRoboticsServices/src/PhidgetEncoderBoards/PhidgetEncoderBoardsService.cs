@@ -286,11 +286,11 @@ namespace Phidgets.Robotics.Services.PhidgetEncoderBoards
         /// Handles Attach messages
         /// </summary>
         /// <param name="attachRequest">the attach request</param>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> AttachHandler(Attach attachRequest)
         {
-            // This handler is Concurrent but changes info.Attached in place, while the Detach,
-            // InputChange and EncoderChange handlers that touch the same objects are Exclusive.
+            // Exclusive like the Detach, InputChange and EncoderChange handlers that touch the same
+            // objects, so two boards that attach close together never build on the same old state.
             bool found = false;
 
             /// See if the board has been attached already
@@ -304,10 +304,7 @@ namespace Phidgets.Robotics.Services.PhidgetEncoderBoards
                 }
             }
 
-            // A new board is appended by posting a Replace rather than by writing _state, so the
-            // new device appears only after the Replace is processed. An InputChange or
-            // EncoderChange for that board that arrives earlier finds no matching device and
-            // changes nothing in the state, although it is still sent to subscribers.
+            // A new board is appended by swapping in a state with a device list one longer.
             if (!found)
             {
                 /// Did not find a attached board, so add it
@@ -324,9 +321,7 @@ namespace Phidgets.Robotics.Services.PhidgetEncoderBoards
                 /// Update state
                 PhidgetEncoderBoardsState state = new PhidgetEncoderBoardsState();
                 state.Devices = deviceInfoList;
-                Replace replace = new Replace();
-                replace.Body = state;
-                _mainPort.Post(replace);
+                _state = state;
             }
 
             string prefix = attachRequest.Body.Device.SerialNumber.ToString();
@@ -436,10 +431,10 @@ namespace Phidgets.Robotics.Services.PhidgetEncoderBoards
         public virtual IEnumerator<ITask> SetEncoderHandler(SetEncoder setEncoderRequest)
         {
             // Without a serial number the request is only valid when exactly one board has been
-            // opened. Otherwise, with zero or several boards, it is answered with a fault.
+            // opened and exactly one device is recorded. Otherwise it is answered with a fault.
             if (setEncoderRequest.Body.SerialNumber.HasValue == false)
             {
-                if (encoders.Count != 1)
+                if (encoders.Count != 1 || _state.Devices.Length != 1)
                 {
                     setEncoderRequest.ResponsePort.Post(new W3C.Soap.Fault());
                     yield break;

@@ -306,8 +306,7 @@ namespace Phidgets.Robotics.Services.PhidgetInterfaceKitBoards
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> ReplaceHandler(Replace replace)
         {
-            // Replace swaps the whole state object. AttachHandler relies on this to add a board,
-            // because Devices is a fixed-length array.
+            // Replace swaps the whole state object.
             _state = replace.Body;
             replace.ResponsePort.Post(DefaultReplaceResponseType.Instance);
             yield break;
@@ -317,7 +316,7 @@ namespace Phidgets.Robotics.Services.PhidgetInterfaceKitBoards
         /// Handles Attach
         /// </summary>
         /// <param name="attachRequest"></param>
-        [ServiceHandler(ServiceHandlerBehavior.Concurrent)]
+        [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> AttachHandler(Attach attachRequest)
         {
             // A board seen before keeps its earlier entry, pin arrays included, and is only
@@ -347,11 +346,8 @@ namespace Phidgets.Robotics.Services.PhidgetInterfaceKitBoards
 
                 State _newState = new State();
                 _newState.Devices = _tmp;
-                Replace replace = new Replace();
-                replace.Body = _newState;
-                // The new state is posted rather than assigned. This handler is concurrent and
-                // Replace is exclusive, so the swap waits until no other handler is running.
-                _mainPort.Post(replace);
+                // Assigned here, in this exclusive handler, so the next Attach builds on it.
+                _state = _newState;
             }
 
             //notify us
@@ -513,9 +509,9 @@ namespace Phidgets.Robotics.Services.PhidgetInterfaceKitBoards
 			// if only one device open, and SerialNumber not set, then just set the output
 			if (!setOutputRequest.Body.SerialNumber.HasValue)
 			{
-				// Without a serial number, the output is set only when exactly one board is open.
-				// Zero boards or several boards both give a Fault.
-				if (interfaceKits.Count != 1)
+				// Without a serial number, the output is set only when exactly one board is open and
+				// exactly one device is recorded. Anything else gives a Fault.
+				if (interfaceKits.Count != 1 || _state.Devices.Length != 1)
 				{
 					setOutputRequest.ResponsePort.Post(new Fault());
 					yield break;
