@@ -220,6 +220,14 @@ namespace Microsoft.Ccr.Core
             if (onFired != null) ThreadPool.QueueUserWorkItem(delegate { onFired(); });
         }
 
+        /// <summary>Runs the other interleave's receivers under this one's rules: its exclusive ones alone, its concurrent ones together.</summary>
+        public void CombineWith(Interleave other)
+        {
+            foreach (ReceiverTask r in other.teardown) r.Start(RunExclusive, null);
+            foreach (ReceiverTask r in other.exclusive) r.Start(RunExclusive, null);
+            foreach (ReceiverTask r in other.concurrent) r.Start(RunConcurrent, null);
+        }
+
         private void RunExclusive(Action<Action> work)
         {
             lock (sync) waitingExclusive.Enqueue(work);

@@ -35,6 +35,7 @@ namespace Microsoft.Dss.Hosting
         public string Path;
         public string Address;
         public IPortSet MainPort;
+        public Interleave MainPortInterleave;
         public object Instance;
         public string StateFile;
 
@@ -479,7 +480,8 @@ namespace Microsoft.Dss.Hosting
                     else exclusive.Add(receiver);
                 }
             }
-            Arbiter.Activate(Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(exclusive.ToArray()), new ConcurrentReceiverGroup(concurrent.ToArray())));
+            context.MainPortInterleave = Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(exclusive.ToArray()), new ConcurrentReceiverGroup(concurrent.ToArray()));
+            Arbiter.Activate(context.MainPortInterleave);
         }
 
         static void AnswerFault(object message, Exception exception, ServiceContext context)

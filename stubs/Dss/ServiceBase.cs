@@ -39,6 +39,9 @@ namespace Microsoft.Dss.ServiceModel.DsspServiceBase
 
         protected DsspEnvironment Environment { get { return environment; } }
 
+        /// <summary>The interleave ActivateDsspOperationHandlers runs the handlers in; null before that.</summary>
+        protected Interleave MainPortInterleave { get { return Context.MainPortInterleave; } }
+
         protected virtual void Start()
         {
             ActivateDsspOperationHandlers();

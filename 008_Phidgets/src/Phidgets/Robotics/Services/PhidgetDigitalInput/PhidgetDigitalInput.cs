@@ -140,12 +140,14 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
                             delegate(SubscribeResponseType Rsp)
                             {
                                 // The receiver is persistent (true) so it keeps handling every
-                                // notification, not just the first.
-                                Activate(
+                                // notification, not just the first. It joins the main interleave
+                                // as exclusive, so changes are handled one at a time, in order,
+                                // and never beside Get, Replace or Subscribe.
+                                MainPortInterleave.CombineWith(Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(
 
                                        Arbiter.Receive<pmcboard.InputChange>(true, _notificationPort, MotorControlInputChangeHandler)
 
-                           );
+                           ), new ConcurrentReceiverGroup()));
                             },
                             delegate(Fault F)
                             {
@@ -175,12 +177,13 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
                             delegate(SubscribeResponseType Rsp)
                             {
                                 // The persistent receiver keeps running for the life of the
-                                // service once the subscription succeeds.
-                                Activate(
+                                // service once the subscription succeeds, exclusive in the main
+                                // interleave like the motor control one.
+                                MainPortInterleave.CombineWith(Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(
 
                                        Arbiter.Receive<ekitboard.InputChange>(true, _notificationPort2, InterfaceKitInputChangeHandler)
 
-                           );
+                           ), new ConcurrentReceiverGroup()));
                             },
                             delegate(Fault F)
                             {
@@ -203,7 +206,7 @@ namespace Phidgets.Robotics.Services.PhidgetDigitalInput
                             _phidgetEncoderPort.SelectiveSubscribe(encsubscribe, _notificationPort3),
                             delegate(SubscribeResponseType Rsp)
                             {
-                                Activate(Arbiter.Receive<encoder.InputChange>(true, _notificationPort3, EncoderInputChangeHandler));
+                                MainPortInterleave.CombineWith(Arbiter.Interleave(new TeardownReceiverGroup(), new ExclusiveReceiverGroup(Arbiter.Receive<encoder.InputChange>(true, _notificationPort3, EncoderInputChangeHandler)), new ConcurrentReceiverGroup()));
                             },
                             delegate(Fault F)
                             {
