@@ -124,16 +124,16 @@ namespace Phidgets.Robotics.Services.PhidgetServo
 
             LogInfo("Subscribing in PhidgetServo");
 
+            // Set as the request goes out, so a second Replace cannot subscribe again before the
+            // board answers; a failed subscribe clears it, so a later Replace can retry.
+            Initialized = true;
+
             // subscribe to Phidget Servo
             Activate(
                 Arbiter.Choice(
                     _phidgetServoPort.SelectiveSubscribe(selectiveSubscribe, _notificationPort),
                     delegate(SubscribeResponseType Rsp)
                     {
-                        // Set only once the board accepts the subscription, so a failed subscribe
-                        // still lets a later Replace retry.
-                        Initialized = true;
-
                         // Persistent receivers keep handling every attach, detach and position
                         // notification for the life of the service.
                         Activate(
@@ -144,6 +144,7 @@ namespace Phidgets.Robotics.Services.PhidgetServo
                     },
                     delegate(Fault F)
                     {
+                        Initialized = false;
                         LogError("Subscription failed");
                     }
                 )
@@ -229,11 +230,10 @@ namespace Phidgets.Robotics.Services.PhidgetServo
             request.Index = _state.Identifier % 100;
             request.SerialNumber = SerialNumber;
 
-            // Sent without waiting for the board's reply, so the update is acknowledged even if
-            // the board later faults.
-            _phidgetServoPort.SetServo(request);
-
-            setservopower.ResponsePort.Post(DefaultUpdateResponseType.Instance);
+            // The caller gets the board's answer, a fault included.
+            yield return Arbiter.Choice(_phidgetServoPort.SetServo(request),
+                delegate(DefaultUpdateResponseType response) { setservopower.ResponsePort.Post(response); },
+                delegate(Fault fault) { setservopower.ResponsePort.Post(fault); });
             yield break;
         }
         #endregion

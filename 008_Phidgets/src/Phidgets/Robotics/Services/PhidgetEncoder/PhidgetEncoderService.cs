@@ -100,14 +100,14 @@ namespace Phidgets.Robotics.Services.PhidgetEncoder
             
             //send request and push responses to correct ports
             LogInfo("Subscribing in PhidgetEncoder");
+            // Set as the request goes out, so a second Replace cannot subscribe again before the
+            // board answers. A fault clears it, so a later Replace can still change the identifier
+            // and retry.
+            Initialized = true;
             Activate(Arbiter.Choice(
                 _phidgetEncoderPort.SelectiveSubscribe(request, _notificationPort),
                 delegate(SubscribeResponseType Rsp)
                 {
-                    // Set only when the board accepts the subscription. After a fault it stays
-                    // false, so a later Replace can still change the identifier and retry.
-                    Initialized = true;
-
                                                             // plug attach/detach and update handlers into the dispatcher to process our notifications
                     Activate(Arbiter.Receive<phidgetencoderboards.Attach>(true, _notificationPort, AttachHandler));      
                     Activate(Arbiter.Receive<phidgetencoderboards.Detach>(true, _notificationPort, DetachHandler));      
@@ -116,6 +116,7 @@ namespace Phidgets.Robotics.Services.PhidgetEncoder
                 },
                 delegate(Fault F)
                 {
+                    Initialized = false;
                     LogError("Subscription failed");
                 }
             ));

@@ -89,14 +89,13 @@ namespace Phidgets.Robotics.Services.PhidgetMotor
             request.Motors.Add(_state.HardwareIdentifier % 100);
 
             LogInfo("Subscribing in PhidgetMotor");
+            // Set as the request goes out, so a second Replace cannot subscribe again before the
+            // board answers; a fault clears it, so a Replace can still reconfigure and retry.
+            Initialized = true;
             Activate(Arbiter.Choice(
                 _phidgetMotorControlPort.SelectiveSubscribe(request, _notificationPort),
                 delegate(SubscribeResponseType Rsp)
                 {
-                    // Set only on success, so a failed subscription still allows a Replace to
-                    // reconfigure and retry.
-                    Initialized = true;
-
                     //Attain Event Ports for Phidget Servives
                     Activate(Arbiter.Receive<Attach>(true, _notificationPort, AttachHandler));
                     Activate(Arbiter.Receive<Detach>(true, _notificationPort, DetachHandler));
@@ -104,6 +103,7 @@ namespace Phidgets.Robotics.Services.PhidgetMotor
                 },
                 delegate(W3C.Soap.Fault F)
                 {
+                    Initialized = false;
                     LogError("Subscription failed");
                 }
             ));
@@ -129,8 +129,8 @@ namespace Phidgets.Robotics.Services.PhidgetMotor
         [ServiceHandler(ServiceHandlerBehavior.Exclusive)]
         public virtual IEnumerator<ITask> ReplaceHandler(drive.Replace replace)
         {
-            // Once the board subscription has succeeded the id can no longer change, because the
-            // existing subscription keeps the old serial number and index.
+            // Once a board subscription has gone out (and not failed) the id can no longer change,
+            // because the existing subscription keeps the old serial number and index.
             if (Initialized)
             {
                 LogError("Already subscribed");
@@ -188,9 +188,10 @@ namespace Phidgets.Robotics.Services.PhidgetMotor
             request.Index = (_state.HardwareIdentifier % 100); //necessary to remove serial number from id
             request.SerialNumber = SerialNumber;
 
-            _phidgetMotorControlPort.SetMotor(request);
-            
-            setmotorpower.ResponsePort.Post(DefaultUpdateResponseType.Instance);
+            // The caller gets the board's answer, a fault included.
+            yield return Arbiter.Choice(_phidgetMotorControlPort.SetMotor(request),
+                delegate(DefaultUpdateResponseType response) { setmotorpower.ResponsePort.Post(response); },
+                delegate(W3C.Soap.Fault fault) { setmotorpower.ResponsePort.Post(fault); });
             
             yield break;
         }
