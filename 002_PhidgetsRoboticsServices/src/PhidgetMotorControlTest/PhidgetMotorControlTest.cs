@@ -263,12 +263,11 @@ namespace Phidgets.Robotics.Services.PhidgetMotorControlTest
         }
 
         /// <summary>
-        /// Responds with the normal state page and HTTP OK.
+        /// Responds with the fault, so the browser gets an error and not the state page.
         /// </summary>
         private void ReportFault(HttpPost httpPost, W3C.Soap.Fault fault)
         {
-            HttpResponseType responseType = new HttpResponseType(System.Net.HttpStatusCode.OK, _state, _transform);
-            httpPost.ResponsePort.Post(responseType);
+            httpPost.ResponsePort.Post(fault);
         }
     }
 }

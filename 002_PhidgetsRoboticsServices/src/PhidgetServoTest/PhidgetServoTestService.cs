@@ -239,8 +239,9 @@ namespace Phidgets.Robotics.Services.PhidgetServoTest
                     {
                         succeeded = true;
                         // Updates the local position at once instead of waiting for the change
-                        // notification.
-                        _state.Servos[phidrequest.Index].CurrentPosition = phidrequest.Position;
+                        // notification, once the attach has filled the servo array.
+                        if (_state.Servos != null && _state.Servos.Length > phidrequest.Index)
+                            _state.Servos[phidrequest.Index].CurrentPosition = phidrequest.Position;
                     },
                     delegate(W3C.Soap.Fault e) { fault = e; }
                     );
@@ -262,12 +263,11 @@ namespace Phidgets.Robotics.Services.PhidgetServoTest
         }
 
         /// <summary>
-        /// Returns the normal status page with HTTP 200; the fault is not included.
+        /// Answers the post with the fault, so the browser gets an error and not the status page.
         /// </summary>
         private void ReportFault(HttpPost httpPost, W3C.Soap.Fault fault)
         {
-            HttpResponseType response = new HttpResponseType(System.Net.HttpStatusCode.OK, _state, _transform);
-            httpPost.ResponsePort.Post(response);
+            httpPost.ResponsePort.Post(fault);
         }
 
         #endregion

@@ -292,7 +292,7 @@ namespace Phidgets.Robotics.Services.PhidgetTextLCDTest
         });
 
         // A null collection means the form read faulted, so no display request is sent and the
-        // state page is returned instead.
+        // fault is reported instead.
         if (collection == null)
         {
             // report any fault to the http://server/partition response port
@@ -384,17 +384,13 @@ namespace Phidgets.Robotics.Services.PhidgetTextLCDTest
         #region REPORT FAULT
         #region REPORT FAULT
         /// <summary>
-        /// Answers a failed post by returning the service state page.
+        /// Answers a failed post with its fault, so the browser gets an error and not the state page.
         /// </summary>
         /// <param name="httpPost"></param>
         /// <param name="fault"></param>
         private void ReportFault(HttpPost httpPost, W3C.Soap.Fault fault)
         {
-            // post the state of the service instead (default modification currently)
-            HttpResponseType response = new HttpResponseType(HttpStatusCode.OK, _state, _transform);
-            // A failure still answers with status OK and the current state page, and the fault
-            // itself is not sent to the browser.
-            httpPost.ResponsePort.Post(response);
+            httpPost.ResponsePort.Post(fault);
         }
         #endregion
         #endregion
