@@ -214,9 +214,7 @@ namespace Microsoft.Ccr.Core
 
         internal override void Start(Executor exec, Action onFired)
         {
-            foreach (ReceiverTask r in teardown) r.Start(RunExclusive, null);
-            foreach (ReceiverTask r in exclusive) r.Start(RunExclusive, null);
-            foreach (ReceiverTask r in concurrent) r.Start(RunConcurrent, null);
+            CombineWith(this);
             if (onFired != null) ThreadPool.QueueUserWorkItem(delegate { onFired(); });
         }
 
